@@ -1,0 +1,34 @@
+using System;
+
+namespace PR1004___Outlook_Tools
+{
+    public class SavedActionInfo
+    {
+        public string ActionName;
+        public string ActionFileName;
+        public ActionDetails Details;
+
+        public SavedActionInfo()
+        {
+        }
+
+        public SavedActionInfo(string FileName, bool StoreObject)
+        {
+            this.ActionFileName = FileName;
+            // Any load failure is swallowed, leaving ActionName and Details null while
+            // ActionFileName is still set.
+            try
+            {
+                ActionDetails Actions = ActionDetails.Load(FileName);
+                this.ActionName = Actions.Name;
+                // Without StoreObject only the name is kept and Details stays null.
+                if (StoreObject)
+                {
+                    this.Details = Actions;
+                }
+            }
+            catch (Exception ex) { }
+        }
+
+    }
+}
