@@ -7,4 +7,6 @@ namespace CyreRex
     /// controls.
     /// </summary>
     public delegate void ParseCOMObjectEvent(object sender, ParseCOMObjectArgs e);
+
+    public class ParseCOMObjectArgs : System.EventArgs { }
 }
