@@ -16,11 +16,12 @@ namespace CyreRex
         {
             return StrToInt(Text, 0);
         }
+        /// <summary>
+        /// A number with decimals is cut toward zero: "2.5" gives 2.
+        /// </summary>
         public static int StrToInt(string Text, int Default)
         {
-            int val;
-            if (int.TryParse(Text.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out val)) return val;
-            return Default;
+            return (int)StrToDouble(Text, Default);
         }
 
         public static double StrToDouble(string Text)
