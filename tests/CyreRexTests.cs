@@ -8,6 +8,9 @@ using CyreRex;
 using Microsoft.Win32;
 using Xunit;
 
+// Tests share the static database connection, the registry and the open forms: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class CyreRexTests
 {
     public CyreRexTests()
@@ -124,7 +127,7 @@ public class CyreRexTests
         Assert.Equal("BE991A14", new CWCore().GetVolumeSerial());
         cv.SetValue("ProductID", "short");
         Assert.Equal("", new CWCore().GetVolumeSerial());
-        if (saved != null) cv.SetValue("ProductID", saved);
+        if (saved != null) cv.SetValue("ProductID", saved); else cv.DeleteValue("ProductID");
         cv.Close();
     }
 

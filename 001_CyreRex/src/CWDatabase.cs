@@ -381,6 +381,7 @@ namespace CyreRex
                 object obj = cmd.ExecuteScalar();
                 if (obj == null)
                 {
+                    EndInstance();
                     return "";
                 }
                 else
@@ -491,6 +492,7 @@ namespace CyreRex
                 object obj = cmd.ExecuteScalar();
                 if (obj == null)
                 {
+                    EndInstance();
                     return 0;
                 }
                 else
@@ -1049,6 +1051,7 @@ namespace CyreRex
                 string SQLString = "UPDATE System SET SystemValue = '" + SystemValue.Replace("'", "''") + "' WHERE SystemID = '" + ident.Replace("'", "''") + "'";
                 ExecuteQuery(SQLString);
             }
+            EndInstance();
         }
 
         /// <summary>

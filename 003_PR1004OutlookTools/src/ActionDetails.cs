@@ -186,6 +186,7 @@ namespace PR1004___Outlook_Tools
                     }
 
                 }
+                Directory.CreateDirectory(CurrentFileName.Substring(0, CurrentFileName.LastIndexOf("\\")));
             }
 
             SaveAs(CurrentFileName);

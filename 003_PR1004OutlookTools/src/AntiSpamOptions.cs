@@ -69,8 +69,8 @@ namespace PR1004___Outlook_Tools
                 string optionsFile = string.Format("{0}\\Brightfield Software\\EvviNix\\antispam.dat",
                     Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
 
-                // Create truncates an existing file. The folder is not created here, so a missing
-                // folder ends in the error box.
+                // Create truncates an existing file.
+                Directory.CreateDirectory(optionsFile.Substring(0, optionsFile.LastIndexOf("\\")));
                 FileStream strmFile = new FileStream(optionsFile, FileMode.Create, FileAccess.Write);
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(AntiSpamOptions));
                 // XmlSerializer writes only public fields and properties, so a setting must stay

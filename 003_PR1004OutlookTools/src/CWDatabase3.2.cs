@@ -1111,11 +1111,9 @@ namespace PR1004___Outlook_Tools
 		public bool OpenDatabase(bool GetFromRegistry)
 		{
 			string filename = "";
-			// The registry value is read but never assigned to filename, so the dialog is always
-			// shown.
 			if (GetFromRegistry)
 			{
-				CyreRex.CWRegistry.GetRegValue("database");
+				filename = CyreRex.CWRegistry.GetRegValue("database");
 			}
 			if (filename == "")
 			{
@@ -1243,8 +1241,6 @@ namespace PR1004___Outlook_Tools
 		/// <param name="Create">Not used.</param>
 		public void SetSystemData(string ident, string SystemValue, bool Create)
 		{
-			// This StartInstance has no matching EndInstance, so each call leaves the use count
-			// one higher and the connection stays open.
 			StartInstance();
 			// if system code is not pre-existing
 			if (GetSingleInt("SELECT COUNT(*) FROM System WHERE SystemID = '" + ident.Replace("'", "''") + "'") == 0)
@@ -1263,6 +1259,7 @@ namespace PR1004___Outlook_Tools
 					+ ident.ToString();
 				ExecuteQuery(m);
 			}
+			EndInstance();
 		}
 
 		/// <summary>
@@ -1399,10 +1396,7 @@ namespace PR1004___Outlook_Tools
 					}
 					else
 					{
-						// When WorkgroupFile is empty, this branch emits an empty System Database
-						// and no credentials. When it is set, the credentials are sent but not the
-						// workgroup file.
-						if (dci.WorkgroupFile == "")
+						if (dci.WorkgroupFile != "")
 						{
 							return string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:System Database={1}",
 								dci.DatabaseFileName,

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Management;
 using System.Data;
 using Outlook = Microsoft.Office.Interop.Outlook;
-using CDBA = CyreRex.CWDataBaseAccess;
-using CWDBA = CWControls2.CWDataBaseAccess;
 
 namespace PR1004___Outlook_Tools
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CWControls2;
 using LORLEVEX.Outlook;
 using System.IO;
 
@@ -22,7 +21,7 @@ namespace PR1004___Outlook_Tools
         /// </summary>
         public static List<SavedActionInfo> GetSavedActions(bool StoreObjects)
         {
-            var dir = string.Format(@"{0}\Contoso Software\CWOutlookTools\SavedActions",
+            var dir = string.Format(@"{0}\Company Works\CWOutlookTools\SavedActions",
                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
 
             List<SavedActionInfo> Result = new List<SavedActionInfo>();

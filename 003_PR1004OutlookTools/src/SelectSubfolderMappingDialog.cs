@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LORLEVEX.Outlook;
-using CWControls2;
 
 namespace PR1004___Outlook_Tools
 {
@@ -162,6 +161,10 @@ namespace PR1004___Outlook_Tools
 
             ListViewItem SelectedLVI = lvMappings.Items[e.Index];
             SubFolderInfo sfi = SelectedLVI.Tag as SubFolderInfo;
+            if (sfi != null)
+            {
+                sfi.Selected = e.NewValue == CheckState.Checked;
+            }
 
             // Any check change on a row with no folder yet fills in the contact name as the
             // folder. If that row is selected, the edit box is kept in step.

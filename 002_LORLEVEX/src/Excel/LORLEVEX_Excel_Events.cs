@@ -1,5 +1,6 @@
 namespace LORLEVEX.Excel
 {
+	public delegate void LORLEVEX_Excel_NotifyEventHandler(object sender);
 	public class LORLEVEX_Excel_WorkbookEventArgs
 	{
 		public LORLEVEX_Excel_Workbook workbook=null;

@@ -24,6 +24,11 @@ namespace LORLEVEX.Excel
 		{
 			this.excel_worksheet = excel_worksheet;
 			this.fworkbook = workbook;
+			// The sheet's pivot tables are wrapped once here, so FindPivotTable can map them back.
+			foreach (PivotTable pivottable in (Microsoft.Office.Interop.Excel.PivotTables)excel_worksheet.PivotTables(missing))
+			{
+				PivotTables.Add(new LORLEVEX_Excel_PivotTable(pivottable));
+			}
 			WireEvents();
 		}
 

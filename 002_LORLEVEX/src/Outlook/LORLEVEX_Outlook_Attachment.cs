@@ -26,7 +26,7 @@ namespace LORLEVEX.Outlook
 			}
 			if (string.Compare(Field, "FirstAttachmentType") == 0)
 			{
-				return CyreRex.NormeTo.GetFileType(attachment.FileName);
+				return NormeTo.GetFileType(attachment.FileName);
 			}
 			if (string.Compare(Field, "AttachmentIndex") == 0)
 			{
