@@ -176,7 +176,7 @@ public class LorlevexTests
         Assert.Equal("000012", LORLEVEX_Outlook_JournalItem.GetJournalField(journal, "Duration: Sortable", app, null));
         Assert.Equal("0", LORLEVEX_Outlook_JournalItem.GetJournalField(journal, "Attachments: Count", app, null));
 
-        MO.Attachment attachment = appointment.Attachments.Add("/tmp/report.zzq", null, null, "Report");
+        MO.Attachment attachment = appointment.Attachments.Add("report.zzq", null, null, "Report");
         Assert.Equal("Report", LORLEVEX_Outlook_Attachment.GetAttachmentField(attachment, "First Attachment Name", app));
         Assert.Equal("report.zzq", LORLEVEX_Outlook_Attachment.GetAttachmentField(attachment, "FirstAttachmentFileName", app));
         Assert.Equal("2", LORLEVEX_Outlook_Attachment.GetAttachmentField(attachment, "AttachmentIndex", app));
@@ -279,6 +279,7 @@ public class LorlevexTests
         CWFileTypeInformation3 info = NormeTo.GetFileTypes(false).FileTypes.Single(f => f.Extender == "lvxt");
         Assert.Equal("Lorlevex test file", info.Description);
         Assert.Equal(-1, info.ImageIndex);
+        foreach (string key in new[] { ".lvxt", "Lorlevex.Test", ".lvxe" }) Registry.ClassesRoot.DeleteSubKeyTree(key);
 
         string a = Path.GetTempFileName(), b = Path.GetTempFileName(), c = Path.GetTempFileName();
         File.WriteAllText(a, new string('x', 300) + "end");
