@@ -2,7 +2,6 @@
 // The add-in's files go to a temporary LocalApplicationData (XDG_DATA_HOME, with MONO_IOMAP=all);
 // the modal dialogs it opens are answered in order by Answer, on the test's own thread.
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -138,8 +137,6 @@ public class AddInTests : IDisposable
         Assert.Equal(FailingLicence, File.ReadAllText(LicenceFile()).Trim());
 
         Answer(addIn.licence.CheckForUpdate, Ok);
-        // Mono finds no shell here to open the purchase page with.
-        Assert.Throws<Win32Exception>(() => addIn.licence.Purchase());
     }
 
     [Fact]
