@@ -32,6 +32,19 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
+    /// <summary>What the contact, appointment, task and journal items have in common.</summary>
+    public interface OutlookItem
+    {
+        bool AutoResolvedWinner { get; } string BillingInformation { get; set; } string Body { get; set; }
+        string Categories { get; set; } string Companies { get; set; } string ConversationIndex { get; }
+        string ConversationTopic { get; } DateTime CreationTime { get; } OlDownloadState DownloadState { get; }
+        OlImportance Importance { get; set; } bool IsConflict { get; } DateTime LastModificationTime { get; }
+        OlRemoteStatus MarkForDownload { get; set; } string Mileage { get; set; } bool NoAging { get; set; }
+        int OutlookInternalVersion { get; } string OutlookVersion { get; } OlSensitivity Sensitivity { get; set; }
+        int Size { get; } string Subject { get; set; } bool UnRead { get; set; }
+        void Save();
+    }
+
     public interface MailItem
     {
         Attachments Attachments { get; } string Body { get; set; } string EntryID { get; }
@@ -45,16 +58,9 @@ namespace Microsoft.Office.Interop.Outlook
         public DateTime ReceivedTime { get; set; } = NoDate;
     }
 
-    public interface ContactItem
+    public interface ContactItem : OutlookItem
     {
-        Attachments Attachments { get; } bool AutoResolvedWinner { get; } string BillingInformation { get; set; }
-        string Body { get; set; } string Categories { get; set; } string Companies { get; set; }
-        string ConversationIndex { get; } string ConversationTopic { get; } DateTime CreationTime { get; }
-        OlDownloadState DownloadState { get; } OlImportance Importance { get; set; } bool IsConflict { get; }
-        DateTime LastModificationTime { get; } OlRemoteStatus MarkForDownload { get; set; } string MessageClass { get; set; }
-        string Mileage { get; set; } bool NoAging { get; set; } int OutlookInternalVersion { get; }
-        string OutlookVersion { get; } OlSensitivity Sensitivity { get; set; } int Size { get; }
-        string Subject { get; set; } bool UnRead { get; set; } string Account { get; set; }
+        Attachments Attachments { get; } string MessageClass { get; set; } string Account { get; set; }
         string AssistantName { get; set; } string AssistantTelephoneNumber { get; set; } string Business2TelephoneNumber { get; set; }
         string BusinessAddress { get; set; } string BusinessAddressCity { get; set; } string BusinessAddressCountry { get; set; }
         string BusinessAddressPostalCode { get; set; } string BusinessAddressState { get; set; } string BusinessFaxNumber { get; set; }
@@ -92,7 +98,7 @@ namespace Microsoft.Office.Interop.Outlook
         string UserCertificate { get; set; } string WebPage { get; set; } string YomiCompanyName { get; set; }
         string YomiFirstName { get; set; } string YomiLastName { get; set; } DateTime Anniversary { get; set; }
         DateTime Birthday { get; set; } OlGender Gender { get; set; } bool HasPicture { get; }
-        bool Journal { get; set; } OlMailingAddress SelectedMailingAddress { get; set; } void Save();
+        bool Journal { get; set; } OlMailingAddress SelectedMailingAddress { get; set; }
     }
 
     public class ContactItemClass : ItemBase, ContactItem
@@ -137,17 +143,10 @@ namespace Microsoft.Office.Interop.Outlook
         public bool HasPicture { get; set; } public bool Journal { get; set; } public OlMailingAddress SelectedMailingAddress { get; set; }
     }
 
-    public interface AppointmentItem
+    public interface AppointmentItem : OutlookItem
     {
-        Attachments Attachments { get; } bool AutoResolvedWinner { get; } string BillingInformation { get; set; }
-        string Body { get; set; } string Categories { get; set; } string Companies { get; set; }
-        string ConversationIndex { get; } string ConversationTopic { get; } DateTime CreationTime { get; }
-        OlDownloadState DownloadState { get; } string EntryID { get; } OlImportance Importance { get; set; }
-        bool IsConflict { get; } DateTime LastModificationTime { get; } OlRemoteStatus MarkForDownload { get; set; }
-        string Mileage { get; set; } bool NoAging { get; set; } int OutlookInternalVersion { get; }
-        string OutlookVersion { get; } object Parent { get; } Recipients Recipients { get; }
-        bool Saved { get; } OlSensitivity Sensitivity { get; set; } int Size { get; }
-        string Subject { get; set; } bool UnRead { get; set; } bool AllDayEvent { get; set; }
+        Attachments Attachments { get; } string EntryID { get; } object Parent { get; }
+        Recipients Recipients { get; } bool Saved { get; } bool AllDayEvent { get; set; }
         OlBusyStatus BusyStatus { get; set; } bool ConferenceServerAllowExternal { get; set; } string ConferenceServerPassword { get; set; }
         int Duration { get; set; } DateTime End { get; set; } int InternetCodepage { get; set; }
         bool IsOnlineMeeting { get; } bool IsRecurring { get; } string Location { get; set; }
@@ -158,7 +157,7 @@ namespace Microsoft.Office.Interop.Outlook
         bool ReminderOverrideDefault { get; set; } bool ReminderPlaySound { get; set; } bool ReminderSet { get; set; }
         string ReminderSoundFile { get; set; } DateTime ReplyTime { get; set; } string RequiredAttendees { get; set; }
         string Resources { get; set; } bool ResponseRequested { get; set; } OlResponseStatus ResponseStatus { get; }
-        DateTime Start { get; set; } void Save();
+        DateTime Start { get; set; }
     }
 
     public class AppointmentItemClass : ItemBase, AppointmentItem
@@ -176,16 +175,9 @@ namespace Microsoft.Office.Interop.Outlook
         public OlResponseStatus ResponseStatus { get; set; } public DateTime Start { get; set; }
     }
 
-    public interface TaskItem
+    public interface TaskItem : OutlookItem
     {
-        bool AutoResolvedWinner { get; } string BillingInformation { get; set; } string Body { get; set; }
-        string Categories { get; set; } string Companies { get; set; } string ConversationIndex { get; }
-        string ConversationTopic { get; } DateTime CreationTime { get; } OlDownloadState DownloadState { get; }
-        string EntryID { get; } OlImportance Importance { get; set; } bool IsConflict { get; }
-        DateTime LastModificationTime { get; } OlRemoteStatus MarkForDownload { get; set; } string Mileage { get; set; }
-        bool NoAging { get; set; } int OutlookInternalVersion { get; } string OutlookVersion { get; }
-        Recipients Recipients { get; } bool Saved { get; } OlSensitivity Sensitivity { get; set; }
-        int Size { get; } string Subject { get; set; } bool UnRead { get; set; }
+        string EntryID { get; } Recipients Recipients { get; } bool Saved { get; }
         int ActualWork { get; set; } string CardData { get; set; } bool Complete { get; set; }
         string ContactNames { get; set; } string Contacts { get; set; } DateTime DateCompleted { get; }
         OlTaskDelegationState DelegationState { get; } string Delegator { get; } DateTime DueDate { get; set; }
@@ -195,7 +187,7 @@ namespace Microsoft.Office.Interop.Outlook
         string ReminderSoundFile { get; set; } DateTime ReminderTime { get; set; } OlTaskResponse ResponseState { get; }
         string Role { get; set; } string SchedulePlusPriority { get; set; } DateTime StartDate { get; set; }
         OlTaskStatus Status { get; set; } string StatusOnCompletionRecipients { get; set; } string StatusUpdateRecipients { get; set; }
-        bool TeamTask { get; set; } int TotalWork { get; set; } void Save();
+        bool TeamTask { get; set; } int TotalWork { get; set; }
     }
 
     public class TaskItemClass : ItemBase, TaskItem
@@ -212,20 +204,13 @@ namespace Microsoft.Office.Interop.Outlook
         public bool TeamTask { get; set; } public int TotalWork { get; set; }
     }
 
-    public interface JournalItem
+    public interface JournalItem : OutlookItem
     {
-        Attachments Attachments { get; } bool AutoResolvedWinner { get; } string BillingInformation { get; set; }
-        string Body { get; set; } string Categories { get; set; } string Companies { get; set; }
-        string ConversationIndex { get; } string ConversationTopic { get; } DateTime CreationTime { get; }
-        OlDownloadState DownloadState { get; } string EntryID { get; } OlImportance Importance { get; set; }
-        bool IsConflict { get; } DateTime LastModificationTime { get; } OlRemoteStatus MarkForDownload { get; set; }
-        string Mileage { get; set; } bool NoAging { get; set; } int OutlookInternalVersion { get; }
-        string OutlookVersion { get; } Recipients Recipients { get; } bool Saved { get; }
-        OlSensitivity Sensitivity { get; set; } int Size { get; } string Subject { get; set; }
-        bool UnRead { get; set; } string ContactNames { get; set; } bool DocPosted { get; set; }
+        Attachments Attachments { get; } string EntryID { get; } Recipients Recipients { get; }
+        bool Saved { get; } string ContactNames { get; set; } bool DocPosted { get; set; }
         bool DocPrinted { get; set; } bool DocRouted { get; set; } bool DocSaved { get; set; }
         int Duration { get; set; } DateTime End { get; set; } DateTime Start { get; set; }
-        string Type { get; set; } void Save();
+        string Type { get; set; }
     }
 
     public class JournalItemClass : ItemBase, JournalItem
