@@ -45,7 +45,7 @@ public class AddInTests : IDisposable
     /// Runs the handler and answers each modal form it opens, in order: an answer may fill the form
     /// in and returns the DialogResult that closes it (None leaves closing to a button it clicked).
     /// </summary>
-    private static void Answer(Action handler, params Func<Form, DialogResult>[] answers)
+    internal static void Answer(Action handler, params Func<Form, DialogResult>[] answers)
     {
         var seen = new System.Collections.Generic.List<Form>();
         Exception failed = null;
@@ -218,11 +218,11 @@ public class AddInTests : IDisposable
     [Fact]
     public void SendWarningOptionsSaveAndLoad()
     {
-        // Listing saved actions makes the add-in's folder, where these options live too.
-        SavedActionsDialog.GetSavedActions(false);
+        // On a new profile the add-in's folder is not there yet.
+        Assert.False(Directory.Exists(Path.Combine(data, "Company Works", "CWOutlookTools")));
         SendWarningOptions options = new SendWarningOptions { MaxRecipients = 3 };
         options.Recipients.Add("boss@example.org");
-        SendWarningOptions.Save(options);
+        Answer(() => SendWarningOptions.Save(options));
 
         SendWarningOptions loaded = SendWarningOptions.Load();
         Assert.Equal(3, loaded.MaxRecipients);

@@ -73,6 +73,8 @@ public class CyreRexTests
         Assert.False(CWString2.ParseConditional2("yes", null, null, null));
         Assert.True(CWString2.ParseConditional2("{N:Qty} >= 2", null, t.Rows[0], null));
         Assert.True(CWString2.ParseConditional2("10 !== 10.0", null, null, null));
+        Assert.True(CWString2.ParseConditional2("ABC ~== abc", null, null, null));
+        Assert.False(CWString2.ParseConditional2("abc ~!= ABC", null, null, null));
     }
 
     [Fact]

@@ -80,6 +80,12 @@ namespace Tests
             Assert.Equal(0, db.GetSingleDouble("SELECT Nope FROM Stock", ref ok));
             Assert.False(ok);
             Assert.Equal(CWDateTime.UnassignedDate, db.GetSingleDateTime("SELECT Nope FROM Stock"));
+
+            // A value that is no date leaves the caller's instance open.
+            db.StartInstance();
+            Assert.Equal(CWDateTime.UnassignedDate, db.GetSingleDateTime("SELECT Name FROM Stock"));
+            Assert.Equal(2, db.GetSingleInt("SELECT COUNT(*) FROM Stock"));
+            Assert.True(db.EndInstance());
         }
 
         [Fact]
@@ -176,7 +182,7 @@ namespace Tests
             dci.UserName = "u";
             Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=f.mdb;User ID=u;Password=p", CWDatabase3.GetConnectionString(dci));
             dci.WorkgroupFile = "w.mdw";
-            Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=f.mdb;Jet OLEDB:System Database=w.mdw", CWDatabase3.GetConnectionString(dci));
+            Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=f.mdb;Jet OLEDB:System Database=w.mdw;User ID=u;Password=p", CWDatabase3.GetConnectionString(dci));
             dci.Type = DatabaseType.DB_Text;
             dci.HasHeaderLine = false;
             Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=f.mdb;Extended Properties=\"text;HDR=No;FMT=Delimited\"", CWDatabase3.GetConnectionString(dci));

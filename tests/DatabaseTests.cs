@@ -81,6 +81,12 @@ namespace Tests
             Assert.Equal(0, CWDatabase.GetSingleDouble("SELECT Nope FROM Stock", ref ok));
             Assert.False(ok);
             Assert.Equal(CWDateTime.UnassignedDate, CWDatabase.GetSingleDateTime("SELECT Nope FROM Stock"));
+
+            // A value that is no date leaves the caller's instance open.
+            CWDatabase.StartInstance();
+            Assert.Equal(CWDateTime.UnassignedDate, CWDatabase.GetSingleDateTime("SELECT Name FROM Stock"));
+            Assert.Equal(2, CWDatabase.GetSingleInt("SELECT COUNT(*) FROM Stock"));
+            Assert.True(CWDatabase.EndInstance());
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using LORLEVEX;
 using LORLEVEX.Excel;
 using LORLEVEX.Outlook;
@@ -41,7 +42,8 @@ public class LorlevexTests
         Assert.Equal("Send_Now", clicked);
         Assert.Equal(new[] { "Open", "Send Now" }, bar.Controls.Cast<COMMON.CommandBarControl>().Select(c => c.Caption));
         Assert.Same(bar, app.FindMenuBar("toolsTag"));
-        Assert.Same(bar, app.AddMenuBar("toolsTag", "other"));
+        Assert.Same(bar, app.AddMenuBar("Tools", "toolsTag"));
+        Assert.Single(outlook.ActiveExplorer().CommandBars.ActiveMenuBar.Controls.Cast<object>());
         COMMON.CommandBarPopup sub = app.AddSubMenuBar(bar, "More", "moreTag");
         Assert.Same(sub, app.FindMenuBar("moreTag"));
 
@@ -77,6 +79,12 @@ public class LorlevexTests
         Assert.Same(contact, clickedItem);
         ((COMMON.CommandBarButton)((COMMON.CommandBarPopup)bar.Controls.Cast<object>().Last()).Controls.Cast<object>().Single()).Execute();
         Assert.True(childClicked);
+
+        // Another item kind selected: only its entries are on the menu.
+        explorer.ClearSelection();
+        explorer.AddToSelection(NewItem<MO.MailItem>(MO.OlDefaultFolders.olFolderInbox));
+        explorer.CommandBars.FireOnUpdate();
+        Assert.Equal(new[] { "Reply all" }, bar.Controls.Cast<COMMON.CommandBarControl>().Select(c => c.Caption));
     }
 
     [Fact]
@@ -123,6 +131,8 @@ public class LorlevexTests
         Assert.True(wrapped.SetContactField("Gender", "olFemale"));
         Assert.True(wrapped.SetContactField("Job Title", "Chief\r\nBuyer"));
         Assert.True(wrapped.SetContactField("firstname", "ignored"));
+        Assert.True(wrapped.SetContactField("Company Main Telephone Number", "0113 496 0000"));
+        Assert.Equal("0113 496 0000", LORLEVEX_Outlook_ContactItem.GetContactField(from, "Company Main Telephone Number", app, null));
         Assert.Equal("Ann", LORLEVEX_Outlook_ContactItem.GetContactField(from, "FirstName", app, null));
         Assert.Equal("19800305", LORLEVEX_Outlook_ContactItem.GetContactField(from, "Birthday: Sortable", app, null));
         Assert.Equal("olFemale", LORLEVEX_Outlook_ContactItem.GetContactField(from, "Gender", app, null));
@@ -139,6 +149,7 @@ public class LorlevexTests
         LORLEVEX_Outlook_ContactItem.MergeContacts(app, from, to, true);
         Assert.Equal("Ann", to.FirstName);
         Assert.Equal("Buyer", to.JobTitle);
+        Assert.Equal("0113 496 0000", to.CompanyMainTelephoneNumber);
         Assert.Equal(string.Format("CONFLICTS OCCURRED DURING DUPLICATION ON {0:dd MMM yyyy}\r\nField 'Gender' had value 'olFemale' in duplicated version.\r\nField 'Job Title' had value 'Chief Buyer' in duplicated version.", DateTime.Today), to.Body);
         Assert.Equal(1, app.GetDefaultFolder(MO.OlDefaultFolders.olFolderContacts).Items.Count);
     }
@@ -240,7 +251,37 @@ public class LorlevexTests
         document.Save(path);
         Assert.Equal("Hello World\r\nName\tQty\t\r\nAnn\t\t\r\nBye", File.ReadAllText(path));
         Assert.Equal(File.ReadAllText(path), word.OpenDocument(path).GetRange().Text);
+
+        // A table put in at another range replaces its text, and text put in before it moves it on.
+        LORLEVEX_Word_Document placed = word.AddDocument();
+        placed.WriteToEnd("Hello World");
+        placed.GetRange(0).AddTable(placed.GetRange(5, 6), 1, 1).GetCell(1, 1).Text = "42";
+        placed.GetRange(0).Text = "Oh ";
+        placed.Save(path);
+        Assert.Equal("Oh Hello\r\n42\r\nWorld", File.ReadAllText(path));
         File.Delete(path);
+    }
+
+    [Fact]
+    public void WordChecksSpellingAndPicksFiles()
+    {
+        LORLEVEX_Word_Application word = new LORLEVEX_Word_Application();
+        Assert.True(word.CheckSpelling("The quick brown fox, jumping.", false));
+        Assert.False(word.CheckSpelling("The quikc brown fox", false));
+        Assert.True(word.CheckSpelling("Call XQZT now", true));
+        Assert.False(word.CheckSpelling("Call XQZT now", false));
+
+        string file = Path.GetTempFileName();
+        // Mono's open dialog takes the file name in the upper of its two bottom combo boxes.
+        AddInTests.Answer(() => Assert.Equal(file, word.SelectFileName()), dialog =>
+        {
+            Control[] controls = dialog.Controls.Cast<Control>().ToArray();
+            controls.Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
+            dialog.BeginInvoke(new Action(controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick));
+            return DialogResult.None;
+        });
+        AddInTests.Answer(() => Assert.Equal("", word.SelectFileName()), dialog => DialogResult.Cancel);
+        File.Delete(file);
     }
 
     [Fact]

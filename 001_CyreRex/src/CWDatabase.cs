@@ -459,7 +459,6 @@ namespace CyreRex
             }
             catch
             {
-                EndInstance();
                 return CWDateTime.UnassignedDate;
             }
         }

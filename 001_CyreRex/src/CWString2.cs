@@ -24,7 +24,7 @@ namespace CyreRex
         }
 
         /// <summary>
-        /// Every '=', '&gt;', '&lt;' and '!' in the text is added to one operator string, and the
+        /// Every '=', '&gt;', '&lt;', '!' and '~' in the text is added to one operator string, and the
         /// text splits at the first of them. So "a &gt;= b" gives left "a ", operator "&gt;=" and
         /// right " b". Placeholders are filled first, so operator characters inside substituted
         /// values also count.
@@ -40,7 +40,7 @@ namespace CyreRex
             for (int i = 0; i < text.Length; i++)
             {
                 string c = text.Substring(i, 1);
-                if (c == "=" || c == ">" || c == "<" || c == "!")
+                if (c == "=" || c == ">" || c == "<" || c == "!" || c == "~")
                 {
                     AfterOperator = true;
                     operator1 += c;
@@ -434,7 +434,7 @@ namespace CyreRex
             for (int i = 0; i < text.Length; i++)
             {
                 string c = text.Substring(i, 1);
-                if (c == "=" || c == ">" || c == "<" || c == "!")
+                if (c == "=" || c == ">" || c == "<" || c == "!" || c == "~")
                 {
                     AfterOperator = true;
                     operator1 += c;

@@ -559,7 +559,6 @@ namespace PR1004___Outlook_Tools
 			} 
 			catch 
 			{
-				EndInstance();
 				return CyreRex.CWDateTime.UnassignedDate;
 			}
 		}
@@ -1398,9 +1397,11 @@ namespace PR1004___Outlook_Tools
 					{
 						if (dci.WorkgroupFile != "")
 						{
-							return string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:System Database={1}",
+							return string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:System Database={1};User ID={2};Password={3}",
 								dci.DatabaseFileName,
-								dci.WorkgroupFile);
+								dci.WorkgroupFile,
+								dci.UserName,
+								dci.Password);
 						}
 						else
 						{

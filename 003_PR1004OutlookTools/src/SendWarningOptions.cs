@@ -42,6 +42,7 @@ namespace PR1004___Outlook_Tools
             {
                 string FileName = string.Format("{0}\\Company Works\\CWOutlookTools\\sendwarnings.dat", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
 
+                Directory.CreateDirectory(FileName.Substring(0, FileName.LastIndexOf("\\")));
                 FileStream objectFile = new FileStream(FileName, FileMode.Create, FileAccess.Write);
 
                 BinaryFormatter serializer = new BinaryFormatter();

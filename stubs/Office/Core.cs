@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace Microsoft.Office.Core
 {
@@ -21,12 +22,11 @@ namespace Microsoft.Office.Core
         public CommandBar ActiveMenuBar { get; private set; }
         public event _CommandBarsEvents_OnUpdateEventHandler OnUpdate;
 
-        public CommandBar Add(object Name, object Position = null, object MenuBar = null, object Temporary = null)
+        internal void Add(string Name, bool MenuBar)
         {
-            CommandBar bar = new CommandBar { Name = (string)Name };
+            CommandBar bar = new CommandBar { Name = Name };
             bars.Add(bar);
-            if (MenuBar is bool && (bool)MenuBar) ActiveMenuBar = bar;
-            return bar;
+            if (MenuBar) ActiveMenuBar = bar;
         }
 
         public IEnumerator GetEnumerator() { return bars.GetEnumerator(); }
@@ -130,17 +130,39 @@ namespace Microsoft.Office.Core
         public void AddItem(string Text, object Index) { items.Add(Text); }
     }
 
-    /// <summary>A file dialog with nobody to pick: Show reports a cancel (0) and nothing is selected.</summary>
+    /// <summary>Shows a WinForms open-file or folder dialog; Show returns -1 on OK and 0 on cancel.</summary>
     public class FileDialog
     {
+        private MsoFileDialogType type;
         public FileDialogSelectedItems SelectedItems { get; private set; }
-        public FileDialog() { SelectedItems = new FileDialogSelectedItems(); }
-        public int Show() { return 0; }
+        public FileDialog(MsoFileDialogType type) { this.type = type; SelectedItems = new FileDialogSelectedItems(); }
+
+        public int Show()
+        {
+            SelectedItems.items.Clear();
+            if (type == MsoFileDialogType.msoFileDialogFolderPicker)
+            {
+                using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK) return 0;
+                    SelectedItems.items.Add(dialog.SelectedPath);
+                }
+            }
+            else
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog())
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK) return 0;
+                    SelectedItems.items.Add(dialog.FileName);
+                }
+            }
+            return -1;
+        }
     }
 
     public class FileDialogSelectedItems
     {
-        private List<string> items = new List<string>();
+        internal List<string> items = new List<string>();
         public int Count { get { return items.Count; } }
         public string Item(int Index) { return items[Index - 1]; }
     }

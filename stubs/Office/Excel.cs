@@ -16,11 +16,6 @@ namespace Microsoft.Office.Interop.Excel
         string Name { get; set; }
     }
 
-    public class ChartClass : Chart
-    {
-        public string Name { get; set; }
-    }
-
     public class PivotTable
     {
         public string Name { get; set; }

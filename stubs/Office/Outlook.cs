@@ -231,9 +231,9 @@ namespace Microsoft.Office.Interop.Outlook
         {
             Selection = new Selection();
             CommandBars = new CommandBars();
-            CommandBars.Add("Menu Bar", null, true, false);
-            CommandBars.Add("Context Menu", null, false, false);
-            CommandBars.Add("Folder Context Menu", null, false, false);
+            CommandBars.Add("Menu Bar", true);
+            CommandBars.Add("Context Menu", false);
+            CommandBars.Add("Folder Context Menu", false);
         }
 
         public void AddToSelection(object Item) { Selection.items.Add(Item); }

@@ -49,13 +49,12 @@ namespace Microsoft.Office.Interop.Outlook
     {
         Attachments Attachments { get; } string Body { get; set; } string EntryID { get; }
         string Subject { get; set; } string SenderName { get; } string SenderEmailAddress { get; }
-        string To { get; set; } DateTime ReceivedTime { get; } void Save();
+        void Save();
     }
 
     public class MailItemClass : ItemBase, MailItem
     {
-        public string SenderName { get; set; } public string SenderEmailAddress { get; set; } public string To { get; set; }
-        public DateTime ReceivedTime { get; set; } = NoDate;
+        public string SenderName { get; set; } public string SenderEmailAddress { get; set; }
     }
 
     public interface ContactItem : OutlookItem

@@ -1,12 +1,15 @@
 // Stands in for the Word object model (Microsoft.Office.Interop.Word): the application, its
 // documents as plain text with tables, ranges over that text, tables with rows, columns and cells.
 // Saving a document writes its text, with each table row as tab-separated cells, to the file.
+// Spelling is checked by WeCantSpell.Hunspell against Debian's en_US Hunspell dictionary.
 // Plain in-memory objects; only the members the code calls.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.Office.Core;
+using WeCantSpell.Hunspell;
 
 namespace Microsoft.Office.Interop.Word
 {
@@ -37,9 +40,10 @@ namespace Microsoft.Office.Interop.Word
         void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
     }
 
-    /// <summary>A word processor with no keyboard, dictionaries or thesaurus: spelling and synonyms are not supported.</summary>
+    /// <summary>A word processor with no keyboard and no thesaurus.</summary>
     public class ApplicationClass : Application
     {
+        private static readonly Lazy<WordList> dictionary = new Lazy<WordList>(() => WordList.CreateFromFiles("/usr/share/hunspell/en_US.dic"));
         private DefaultWebOptions webOptions = new DefaultWebOptions();
         public bool CapsLock { get { return false; } }
         public WdWindowState WindowState { get; set; }
@@ -48,15 +52,18 @@ namespace Microsoft.Office.Interop.Word
         public Document ActiveDocument { get { return Documents.list.LastOrDefault(); } }
         private string fileOpenDirectory;
         public DefaultWebOptions DefaultWebOptions() { return webOptions; }
-        public SynonymInfo get_SynonymInfo(string Word, ref object LanguageID) { throw new NotSupportedException("No thesaurus."); }
+        public SynonymInfo get_SynonymInfo(string Word, ref object LanguageID) { return new SynonymInfo(); }
         public void Activate() { }
         public void ChangeFileOpenDirectory(string Path) { fileOpenDirectory = Path; }
         public float CentimetersToPoints(float Centimeters) { return Centimeters * 72f / 2.54f; }
         public bool CheckSpelling(string Word, ref object CustomDictionary, ref object IgnoreUppercase, ref object MainDictionary, ref object CustomDictionary2, ref object CustomDictionary3, ref object CustomDictionary4, ref object CustomDictionary5, ref object CustomDictionary6, ref object CustomDictionary7, ref object CustomDictionary8, ref object CustomDictionary9, ref object CustomDictionary10)
         {
-            throw new NotSupportedException("No spelling dictionary.");
+            bool ignoreUppercase = IgnoreUppercase is bool && (bool)IgnoreUppercase;
+            return Regex.Matches(Word, @"[\p{L}']+").Cast<Match>().Select(m => m.Value)
+                .Where(w => !(ignoreUppercase && w == w.ToUpperInvariant()))
+                .All(w => dictionary.Value.Check(w));
         }
-        public FileDialog get_FileDialog(MsoFileDialogType FileDialogType) { return new FileDialog(); }
+        public FileDialog get_FileDialog(MsoFileDialogType FileDialogType) { return new FileDialog(FileDialogType); }
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { Documents.list.Clear(); }
     }
 
@@ -119,7 +126,8 @@ namespace Microsoft.Office.Interop.Word
     internal class TextRange : Range
     {
         private Document document;
-        private int start, end;
+        internal int start;
+        private int end;
 
         public TextRange(Document document, int start, int end)
         {
@@ -128,18 +136,22 @@ namespace Microsoft.Office.Interop.Word
             this.end = Math.Min(Math.Max(end, this.start), document.text.Length);
         }
 
+        /// <summary>Tables after the start move on with the text that follows them.</summary>
         public string Text
         {
             get { return document.text.Substring(start, end - start); }
             set
             {
-                document.text = document.text.Remove(start, end - start).Insert(start, value ?? "");
-                end = start + (value ?? "").Length;
+                string text = value ?? "";
+                document.text = document.text.Remove(start, end - start).Insert(start, text);
+                foreach (Table table in document.tables.Where(t => t.position > start))
+                    table.position = Math.Max(start, table.position + text.Length - (end - start));
+                end = start + text.Length;
             }
         }
 
         public int Bold { get; set; }
-        public Tables Tables { get { return new Tables(document, start); } }
+        public Tables Tables { get { return new Tables(document); } }
 
         /// <summary>Collapses to the end (which counts as one unit when the range is not empty), then moves on by characters.</summary>
         public int Move(ref object Unit, ref object Count)
@@ -176,15 +188,14 @@ namespace Microsoft.Office.Interop.Word
     public class Tables
     {
         private Document document;
-        private int position;
-        internal Tables(Document document, int position) { this.document = document; this.position = position; }
+        internal Tables(Document document) { this.document = document; }
 
-        public int Count { get { return document.tables.Count; } }
-
-        /// <summary>The table goes in at the range's start.</summary>
+        /// <summary>The table replaces the range's text.</summary>
         public Table Add(Range Range, int NumRows, int NumColumns, ref object DefaultTableBehavior, ref object AutoFitBehavior)
         {
-            Table table = new Table(NumRows, NumColumns, position);
+            TextRange at = (TextRange)Range;
+            at.Text = "";
+            Table table = new Table(NumRows, NumColumns, at.start);
             document.tables.Add(table);
             return table;
         }
@@ -196,7 +207,6 @@ namespace Microsoft.Office.Interop.Word
         internal int position;
         public Rows Rows { get; private set; }
         public Columns Columns { get; private set; }
-        public WdAutoFitBehavior AutoFit { get; private set; }
 
         internal Table(int rows, int columns, int position)
         {
@@ -208,7 +218,8 @@ namespace Microsoft.Office.Interop.Word
 
         /// <summary>Row and column numbers start at 1.</summary>
         public Cell Cell(int Row, int Column) { return cells[Row - 1][Column - 1]; }
-        public void AutoFitBehavior(WdAutoFitBehavior Behavior) { AutoFit = Behavior; }
+        /// <summary>Plain text keeps no column widths.</summary>
+        public void AutoFitBehavior(WdAutoFitBehavior Behavior) { }
     }
 
     public class Rows

@@ -62,7 +62,7 @@ namespace LORLEVEX.Outlook
 
         /// <summary>
         /// Adds a top-level popup to the active explorer's menu bar and returns it. If FindMenuBar
-        /// already matches the value passed, that popup is returned unchanged, so calling twice
+        /// already matches menuTag, that popup is returned unchanged, so calling twice
         /// does not add a duplicate. Needs an active explorer.
         /// </summary>
         public COMMON.CommandBarPopup AddMenuBar(String Caption, String menuTag)
@@ -70,7 +70,7 @@ namespace LORLEVEX.Outlook
             //Create a new menu bar for our add-in
 
             //First we make sure there was not already a menu bar defined by us
-            COMMON.CommandBarPopup sm = FindMenuBar(Caption);
+            COMMON.CommandBarPopup sm = FindMenuBar(menuTag);
             if (sm != null)
             {
                 // menu already exists.
@@ -110,7 +110,7 @@ namespace LORLEVEX.Outlook
             //Create a new menu bar for our add-in
 
             //First we make sure there was not already a menu bar defined by us
-            COMMON.CommandBarPopup sm = FindMenuBar(Caption);
+            COMMON.CommandBarPopup sm = FindMenuBar(menuTag);
             if (sm != null)
             {
                 // menu already exists.

@@ -25,18 +25,17 @@ namespace LORLEVEX.Outlook
         }
 
         /// <summary>
-        /// Puts each recorded entry for this menu type on the bar, first deleting the control an
-        /// earlier update left there under the same caption.
+        /// Deletes the control an earlier update left on the bar for every recorded entry, then puts
+        /// each recorded entry for this menu type on it.
         /// </summary>
         private void AddContextMenuItems(COMMON.CommandBar bar, LORLEVEX_Outlook_ContextMenuType contextType, object CurrentItem)
         {
             foreach (LORLEVEX_Outlook_ContextMenuItemInfo info in ContextMenuItems)
-            {
-                if (info.ContextMenu != contextType)
-                    continue;
-
                 RemoveCommandBarButton(bar, info.Caption);
-                AddContextMenuControl(bar.Controls, info, CurrentItem);
+            foreach (LORLEVEX_Outlook_ContextMenuItemInfo info in ContextMenuItems)
+            {
+                if (info.ContextMenu == contextType)
+                    AddContextMenuControl(bar.Controls, info, CurrentItem);
             }
         }
 

@@ -78,6 +78,7 @@ namespace LORLEVEX.Outlook
 				if (String.Compare(Field, "Categories") == 0) { contact.Categories = Value; }
 				if (String.Compare(Field, "Children") == 0) { contact.Children = Value; }
 				if (String.Compare(Field, "Companies") == 0) { contact.Companies = Value; }
+				if (String.Compare(Field, "CompanyMainTelephoneNumber") == 0) { contact.CompanyMainTelephoneNumber = Value; }
 				if (String.Compare(Field, "CompanyName") == 0) { contact.CompanyName = Value; }
 				if (String.Compare(Field, "CompanyNetworkName") == 0) { contact.ComputerNetworkName = Value; }
 				if (String.Compare(Field, "CustomerID") == 0) { contact.CustomerID = Value; }
