@@ -69,6 +69,9 @@ public class AddInTests : IDisposable
                 }
                 if (result != DialogResult.None)
                     form.DialogResult = result;
+                // A form beyond the answers fails the count below: close every form, so that the handler ends.
+                if (seen.Count > answers.Length)
+                    seen.Where(f => f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
             };
             timer.Start();
             handler();

@@ -271,17 +271,23 @@ public class LorlevexTests
         Assert.True(word.CheckSpelling("Call XQZT now", true));
         Assert.False(word.CheckSpelling("Call XQZT now", false));
 
-        string file = Path.GetTempFileName();
-        // Mono's open dialog takes the file name in the upper of its two bottom combo boxes.
+        // A folder of its own: Mono's dialog hangs reading the pipes that dotnet leaves in the temp folder.
+        string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName, "pick.doc");
+        File.WriteAllText(file, "");
+        // Mono's open dialog takes the file name in its one editable combo box. It may start in a folder
+        // that does not exist (Desktop), where Open refuses, so it goes to the file's folder first.
         AddInTests.Answer(() => Assert.Equal(file, word.SelectFileName()), dialog =>
         {
-            Control[] controls = dialog.Controls.Cast<Control>().ToArray();
-            controls.Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
-            dialog.BeginInvoke(new Action(controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick));
+            ComboBox name = dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            Button open = dialog.Controls.OfType<Button>().Single(b => b.Text == "Open");
+            name.Text = Path.GetDirectoryName(file);
+            open.PerformClick();
+            name.Text = file;
+            dialog.BeginInvoke(new Action(open.PerformClick));
             return DialogResult.None;
         });
         AddInTests.Answer(() => Assert.Equal("", word.SelectFileName()), dialog => DialogResult.Cancel);
-        File.Delete(file);
+        Directory.Delete(Path.GetDirectoryName(file), true);
     }
 
     [Fact]
