@@ -272,7 +272,8 @@ public class LorlevexTests
         Assert.False(word.CheckSpelling("Call XQZT now", false));
 
         // A folder of its own: Mono's dialog hangs reading the pipes that dotnet leaves in the temp folder.
-        string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName, "pick.doc");
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        string file = Path.Combine(folder, "pick.doc");
         File.WriteAllText(file, "");
         // Mono's open dialog takes the file name in its one editable combo box. It may start in a folder
         // that does not exist (Desktop), where Open refuses, so it goes to the file's folder first.
@@ -280,14 +281,14 @@ public class LorlevexTests
         {
             ComboBox name = dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             Button open = dialog.Controls.OfType<Button>().Single(b => b.Text == "Open");
-            name.Text = Path.GetDirectoryName(file);
+            name.Text = folder;
             open.PerformClick();
             name.Text = file;
             dialog.BeginInvoke(new Action(open.PerformClick));
             return DialogResult.None;
         });
         AddInTests.Answer(() => Assert.Equal("", word.SelectFileName()), dialog => DialogResult.Cancel);
-        Directory.Delete(Path.GetDirectoryName(file), true);
+        Directory.Delete(folder, true);
     }
 
     [Fact]
