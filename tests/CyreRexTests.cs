@@ -89,6 +89,7 @@ public class CyreRexTests
         Assert.Equal(new DateTime(2010, 3, 5, 13, 4, 5), CWString2.StrToDate3("20100305130405"));
         Assert.Equal(CWDateTime.UnassignedDate, CWString2.StrToDate3("20101305"));
         Assert.Equal(new[] { "x,y", "z", "" }, CWString2.SplitString("\"x,y\", z ,", ",", true, true));
+        Assert.Equal(new[] { "a", "b", "" }, CWString2.SplitString("a::b::", "::", false, false));
         Assert.Equal(0x3C, CWString2.HexToByte("0x3c"));
         Assert.Throws<ArgumentException>(() => CWString2.HexToByte("1FF"));
         Assert.Equal("0x3C0A", CWString2.ConvertToHex(new byte[] { 0x3C, 0x0A }));
@@ -140,9 +141,13 @@ public class CyreRexTests
         {
             var label = new System.Windows.Forms.Label { Font = new System.Drawing.Font("Arial", 10F) };
             form.Controls.Add(label);
+            // A control that inherits its parent's font shrinks with the parent, not again.
+            var inner = new System.Windows.Forms.Label();
+            label.Controls.Add(inner);
             float before = label.Font.Size;
             CWCore.ResizeFormFonts(form);
             Assert.Equal(CWCore.UsingLargeFonts() ? before * 0.8F : before, label.Font.Size, 2);
+            Assert.Equal(label.Font.Size, inner.Font.Size, 2);
         }
     }
 }

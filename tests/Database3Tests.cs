@@ -21,7 +21,7 @@ namespace Tests
         public Database3Tests()
         {
             db.DatabaseFileName = file;
-            db.ExecuteQuery("CREATE TABLE Stock (Name TEXT, Qty INTEGER, Price REAL, Added TEXT)");
+            db.ExecuteQuery("CREATE TABLE Stock (Name TEXT, Qty SMALLINT, Price REAL, Added TEXT)");
             db.ExecuteQuery("INSERT INTO Stock VALUES ('Bolt', 5, 2.5, '2010-03-05')");
             db.ExecuteQuery("INSERT INTO Stock VALUES ('Nut', 4, 1.25, '2011-07-09')");
         }
@@ -38,6 +38,8 @@ namespace Tests
             CWDatabase3 other = new CWDatabase3(file);
             Assert.Equal(2, other.GetSingleInt("SELECT COUNT(*) FROM Stock"));
             Assert.True(other.CloseConnection());
+            // Closed, it reopens the file it opened.
+            Assert.Equal(2, other.GetSingleInt("SELECT COUNT(*) FROM Stock"));
             Assert.False(other.CloseConnection());
             Assert.False(other.EndInstance());
         }
@@ -100,7 +102,7 @@ namespace Tests
             Assert.Equal("Bolt", combo.SelectedItem);
         }
 
-        // GetSystemData and the UPDATE take the identifier as an SQL literal, so it is a number here.
+        // GetSystemData takes the identifier as an SQL literal, so it is a number here.
         [Fact]
         public void SystemTable_GetSetAndNext()
         {
@@ -112,6 +114,18 @@ namespace Tests
             Assert.Equal("LOT0100", db.GetNextSystemData("7"));
             Assert.Equal(1, db.GetSingleInt("SELECT COUNT(*) FROM System"));
             Assert.Equal("", db.GetNextSystemData("8"));
+            db.SetSystemData("Lot's", "A1", true);
+            db.SetSystemData("Lot's", "A2", true);
+            Assert.Equal("A2", db.GetSystemData("'Lot''s'"));
+        }
+
+        // The OLE DB schema readers have no provider here: the failure reaches the caller.
+        [Fact]
+        public void SchemaReaders_ReportFailure()
+        {
+            string cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
+            Assert.ThrowsAny<Exception>(() => new CWDatabaseInfo3(cs));
+            Assert.ThrowsAny<Exception>(() => new CWDatabaseTableInfo3(cs, "Stock"));
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace Tests
         {
             CWDatabase.CloseConnection();
             CWDatabase.DatabaseFileName = file;
-            CWDatabase.ExecuteQuery("CREATE TABLE Stock (Name TEXT, Qty INTEGER, Price REAL, Added TEXT)");
+            CWDatabase.ExecuteQuery("CREATE TABLE Stock (Name TEXT, Qty SMALLINT, Price REAL, Added TEXT)");
             CWDatabase.ExecuteQuery("INSERT INTO Stock VALUES ('Bolt', 5, 2.5, '2010-03-05')");
             CWDatabase.ExecuteQuery("INSERT INTO Stock VALUES ('Nut', 4, 1.25, '2011-07-09')");
         }

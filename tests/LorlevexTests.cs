@@ -95,6 +95,7 @@ public class LorlevexTests
         Assert.Equal(7, app.GetFoldersByType(MO.OlItemType.olMailItem).Count);
         Assert.Same(inbox, LORLEVEX_Outlook_MAPIFolder.GetMAPIFolderFromPath(app, "Personal Folders\\Inbox"));
         Assert.Null(LORLEVEX_Outlook_MAPIFolder.GetMAPIFolderFromPath(app, "Nowhere\\Inbox"));
+        Assert.Null(LORLEVEX_Outlook_MAPIFolder.GetMAPIFolderFromPath(app, "Personal Folders\\Nowhere\\Inbox"));
         Assert.Same(inbox, LORLEVEX_Outlook_MAPIFolder.GetMAPIFolderFromID(app, LORLEVEX_Outlook_MAPIFolder.GetFolderID(inbox)));
         Assert.Null(LORLEVEX_Outlook_MAPIFolder.GetMAPIFolderFromID(app, ":" + inbox.StoreID));
         Assert.True(LORLEVEX_Outlook_MAPIFolder.IsInboxFolder(inbox));
@@ -300,6 +301,7 @@ public class LorlevexTests
         Assert.Equal("Z", worksheet.GetColumnReference(26));
         Assert.Equal("AA", worksheet.GetColumnReference(27));
         Assert.Equal("AZ", worksheet.GetColumnReference(52));
+        Assert.Equal("AAA", worksheet.GetColumnReference(703));
         Assert.Equal("ZZ3", worksheet.GetCellReference(3, 702));
 
         worksheet.SetCellText(2, 28, "Quarterly total");

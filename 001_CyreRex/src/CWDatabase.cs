@@ -296,9 +296,9 @@ namespace CyreRex
             int retval = 0;
             try
             {
-                // This is an unboxing cast, so it only succeeds when the stored value is exactly
-                // an Int32. Short, long or decimal columns fall back to 0.
-                retval = (int)row[fieldName];
+                // Short, long and decimal columns are converted too; DBNull and a missing column
+                // fall back to 0.
+                retval = Convert.ToInt32(row[fieldName]);
             }
             catch (Exception)
             {
@@ -399,7 +399,7 @@ namespace CyreRex
                 if (CheckReopen(ex.Message))
                 {
                     EndInstance();
-                    return GetSingleString(SQLString);
+                    return GetSingleString(SQLString, ref Success);
                 }
                 else
                 {
@@ -479,10 +479,13 @@ namespace CyreRex
         {
             StartInstance();
             // If the shared connection was closed elsewhere, it is reopened on the last file that
-            // opened successfully.
+            // opened successfully. The count of callers already inside is kept, as CheckReopen
+            // keeps it.
             if (theConn.State == System.Data.ConnectionState.Closed)
             {
+                int savedInstanceCount = InstanceCount;
                 OpenConnection(SavedFileName);
+                InstanceCount = Math.Max(savedInstanceCount, InstanceCount);
             }
             try
             {
@@ -507,7 +510,7 @@ namespace CyreRex
                 if (CheckReopen(ex.Message))
                 {
                     EndInstance();
-                    return GetSingleDouble(SQLString);
+                    return GetSingleDouble(SQLString, ref Success);
                 }
                 else
                 {
@@ -1003,9 +1006,9 @@ namespace CyreRex
                         val = val + dr.Table.Columns[idx].ColumnName + " = " + dr.ItemArray[idx].ToString()+"\n";
                     }
                     Trace.WriteLine(val);
-                    // Each row describes one column of the table, so this collects the table name
-                    // once per column, plus a trailing empty element.
-                    retval = retval + GetString(dr, "TABLE_NAME") + "|";
+                    // Each row describes one column of the table, so this collects the column
+                    // names, plus a trailing empty element.
+                    retval = retval + GetString(dr, "COLUMN_NAME") + "|";
                 }
                 return retval.Split('|');
             }
@@ -1090,11 +1093,9 @@ namespace CyreRex
             }
             int size = sNumbers.Length;
             int newNumber = 1 + CWString.StrToInt(sNumbers, 0);
-            // The number is padded with zeros and then cut back to the original width. This keeps
-            // leading zeros, for example "PO007" gives "PO008". A carry past that width is
-            // dropped, for example "PO99" gives "PO00".
-            sNumbers = "0000000000000000000000000" + newNumber.ToString();
-            sNumbers = sNumbers.Substring(sNumbers.Length - size, size);
+            // The number is padded with zeros to the original width. This keeps leading zeros, for
+            // example "PO007" gives "PO008". A carry widens it, for example "PO99" gives "PO100".
+            sNumbers = newNumber.ToString().PadLeft(size, '0');
             return (theText + sNumbers);
         }
 

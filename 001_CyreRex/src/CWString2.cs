@@ -197,7 +197,7 @@ namespace CyreRex
         }
 
         /// <summary>
-        /// Splits on Delimiter but steps one character at a time. With IgnoreInQuotes, '"'
+        /// Splits on Delimiter, stepping past the whole delimiter at each match. With IgnoreInQuotes, '"'
         /// characters toggle quoting and are left out of the items. Empty text returns no items,
         /// and a trailing delimiter gives a final empty item: "a," gives ["a", ""].
         /// </summary>
@@ -225,6 +225,7 @@ namespace CyreRex
                             Item = Item.Trim();
                         ListReturn.Add(Item);
                         Buff = new System.Text.StringBuilder(Text.Length);
+                        if (Delimiter.Length > 1) Tmp = Tmp.Substring(Delimiter.Length - 1);
                     }
                     else
                     {

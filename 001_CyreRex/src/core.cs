@@ -15,7 +15,7 @@ namespace CyreRex
         private static string CWD = "";
 
         [DllImport("winmm.dll")]
-        private static extern bool PlaySound(string szSound, long hMod, long flags);
+        private static extern bool PlaySound(string szSound, IntPtr hMod, uint flags);
 
         public CWCore()
         {
@@ -60,9 +60,12 @@ namespace CyreRex
         {
             // 16 is the scaled height threshold for this reference font. Anything lower is treated
             // as normal-size fonts.
-            if (Form.GetAutoScaleSize(new Font("Arial", 9.75F)).Height < 16)
+            using (Font font = new Font("Arial", 9.75F))
             {
-                return false;
+                if (Form.GetAutoScaleSize(font).Height < 16)
+                {
+                    return false;
+                }
             }
             return true;
         }
@@ -105,12 +108,14 @@ namespace CyreRex
             {
                 return;
             }
-            // resize the control itself
+            // resize the control itself, unless it only inherits its parent's font, which is
+            // already resized
             try
             {
                 // The control and all of its descendants are scaled recursively. Each failure is
                 // ignored so that the rest still get resized.
-                ctrl.Font = new Font(ctrl.Font.Name, ctrl.Font.Size * 0.8F, ctrl.Font.Style, ctrl.Font.Unit, ctrl.Font.GdiCharSet);
+                if (ctrl.Parent == null || !ctrl.Font.Equals(ctrl.Parent.Font))
+                    ctrl.Font = new Font(ctrl.Font.Name, ctrl.Font.Size * 0.8F, ctrl.Font.Style, ctrl.Font.Unit, ctrl.Font.GdiCharSet);
             }
             catch (Exception)
             {
@@ -135,13 +140,13 @@ namespace CyreRex
         /// </summary>
         public static void SaveCWD()
         {
-            // The path is lower-cased, and each "\bin", "\debug" and "\release" is removed
+            // The path is lower-cased, and each "\bin", "\debug" and "\release" folder is removed
             // wherever it occurs. Example: "C:\App\bin\Debug" becomes "c:\app\".
             CWD = Application.StartupPath + "\\";
             CWD = CWD.ToLower();
-            CWD = CWD.Replace("\\bin", "");
-            CWD = CWD.Replace("\\debug", "");
-            CWD = CWD.Replace("\\release", "");
+            CWD = CWD.Replace("\\bin\\", "\\");
+            CWD = CWD.Replace("\\debug\\", "\\");
+            CWD = CWD.Replace("\\release\\", "\\");
         }
 
         public static string GetCWD()
@@ -185,9 +190,9 @@ namespace CyreRex
             }
             catch (Exception)
             {
-                // Opened for writing, although it is only read here.
-                Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion", true);
+                Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion");
                 string prodID = myKey.GetValue("ProductID", "").ToString();
+                myKey.Close();
                 // some OS's don't have drive letters in their path
                 // all will have some sort of product ID, so we can
                 // use convert that into a 8 char serial number.
@@ -218,11 +223,13 @@ namespace CyreRex
         public static bool GetStartUp(String ProgramName)
         {
             // Check the key of this program name exists
-            Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-            // A value that exists but is empty counts as not registered.
-            if (myKey.GetValue(ProgramName, "").ToString() != "")
+            using (Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
             {
-                return true;
+                // A value that exists but is empty counts as not registered.
+                if (myKey.GetValue(ProgramName, "").ToString() != "")
+                {
+                    return true;
+                }
             }
             return false;
         }
@@ -249,12 +256,13 @@ namespace CyreRex
                 myKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
                 // Passing false means a missing entry does not throw.
                 myKey.DeleteValue(ProgramName, false);
+                myKey.Close();
             }
         }
 
         public static bool PlayMediaFile(string filename)
         {
-            return PlaySound(filename,0,0);
+            return PlaySound(filename,IntPtr.Zero,0);
 
         }
     }

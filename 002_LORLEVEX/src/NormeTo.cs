@@ -19,6 +19,9 @@ namespace LORLEVEX
         [DllImport("shell32.dll", EntryPoint = "ExtractIconA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern IntPtr ExtractIcon(int hInst, string lpszExeFileName, int nIconIndex);
 
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         /// <summary>
         /// Reads the default value of ".ext" to get a class name, then that class's default value
         /// as the description. If either value is empty, the result is "&lt;ext&gt; File". An
@@ -133,8 +136,9 @@ namespace LORLEVEX
                     return null;
 
                 // The clone gives the caller an Icon object separate from the one wrapping the raw
-                // handle.
+                // handle, so the handle can be destroyed.
                 System.Drawing.Icon ic = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(hicon).Clone();
+                DestroyIcon(hicon);
 
                 return ic;
             }
@@ -178,30 +182,31 @@ namespace LORLEVEX
             if (fi0.Length != fi1.Length)
                 return false;
 
-            StreamReader sr0 = new StreamReader(FileName0);
-            StreamReader sr1 = new StreamReader(FileName1);
-
-            char[] data0 = new char[256];
-            char[] data1 = new char[256];
-
-            int bytes_read = 0;
-            
-            while (!sr0.EndOfStream)
+            using (StreamReader sr0 = new StreamReader(FileName0))
+            using (StreamReader sr1 = new StreamReader(FileName1))
             {
-                sr0.Read(data0, bytes_read, 256);
-                sr1.Read(data1, bytes_read, 256);
+                char[] data0 = new char[256];
+                char[] data1 = new char[256];
 
-                for (int i = 0; i < data0.Length; i++)
-                    if (data0[i] != data1[i])
-                    {
-                        sr0.Close();
-                        sr1.Close();
-                        return false;
-                    }
+                int bytes_read = 0;
+            
+                while (!sr0.EndOfStream)
+                {
+                    sr0.Read(data0, bytes_read, 256);
+                    sr1.Read(data1, bytes_read, 256);
+
+                    for (int i = 0; i < data0.Length; i++)
+                        if (data0[i] != data1[i])
+                        {
+                            sr0.Close();
+                            sr1.Close();
+                            return false;
+                        }
+                }
+
+                sr0.Close();
+                sr1.Close();
             }
-
-            sr0.Close();
-            sr1.Close();
 
             return true;
         }

@@ -57,11 +57,11 @@ namespace PR1004___Outlook_Tools
 		/// <returns></returns>
 		public bool StartInstance()
 		{
-			// With a count of 0 this opens DatabaseFileName, not SavedFileName, and a successful
-			// open sets the count to 1, so no increment is needed on that path.
+			// With a count of 0 this opens DatabaseFileName, or the file last opened when none is
+			// set, and a successful open sets the count to 1, so no increment is needed on that path.
 			if (InstanceCount == 0)
 			{
-				return OpenConnection(DatabaseFileName);
+				return OpenConnection(DatabaseFileName == "" ? SavedFileName : DatabaseFileName);
 			}
 			else
 			{
@@ -358,9 +358,9 @@ namespace PR1004___Outlook_Tools
 			int i = 0;
 			try 
 			{
-				// This is an unboxing cast, so only columns stored as Int32 succeed. Int16, Int64,
-				// decimal or text values fall back to 0.
-				i = (int) row[fieldName];
+				// Int16, Int64, decimal and numeric text are converted too; DBNull and other
+				// values fall back to 0.
+				i = Convert.ToInt32(row[fieldName]);
 			} 
 			catch (Exception) 
 			{
@@ -495,9 +495,7 @@ namespace PR1004___Outlook_Tools
 				if (CheckReopen(ex.Message))
 				{
 					EndInstance();
-					// The retry calls the overload without Success, so the caller's Success flag
-					// is not updated by the retried attempt.
-					return GetSingleString(SQLString);
+					return GetSingleString(SQLString, ref Success);
 				}
 				if (ShowErrors)
 					ShowError(SQLString, ex.Message);
@@ -591,10 +589,13 @@ namespace PR1004___Outlook_Tools
 			// closed but not yet null.
 			StartInstance();
 
-			// If connection is not open, open it
+			// If connection is not open, open it, keeping the count of callers already inside as
+			// CheckReopen does
 			if (theConn.State == ConnectionState.Closed)
 			{
+				int x = InstanceCount;
 				OpenConnection(this.SavedFileName);
+				InstanceCount = Math.Max(x, InstanceCount);
 			}
 			
 			try 
@@ -618,8 +619,7 @@ namespace PR1004___Outlook_Tools
 				if (CheckReopen(ex.Message))
 				{
 					EndInstance();
-					// Like GetSingleString, the retry does not pass Success back to the caller.
-					return GetSingleDouble(SQLString);
+					return GetSingleDouble(SQLString, ref Success);
 				}
 				if (ShowErrors)
 					ShowError(SQLString, ex.Message);
@@ -955,11 +955,15 @@ namespace PR1004___Outlook_Tools
 				if (NumberType == "N")
 				{
 					int myint = CyreRex.CWString.StrToInt(myval);
+					if (Neg)
+						myint = -myint;
 					return myint.ToString(dec);
 				}
 				else if (NumberType == "C")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
+					if (Neg)
+						mydouble = -mydouble;
 					return mydouble.ToString(dec);
 				}
 				else if (NumberType == "D")
@@ -1081,16 +1085,22 @@ namespace PR1004___Outlook_Tools
 				if (NumberType == "N")
 				{
 					int myint = CyreRex.CWString.StrToInt(myval);
+					if (Neg)
+						myint = -myint;
 					return myint.ToString(dec);
 				}
 				else if (NumberType == "C")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
+					if (Neg)
+						mydouble = -mydouble;
 					return mydouble.ToString(dec);
 				}
 				else if (NumberType == "F")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
+					if (Neg)
+						mydouble = -mydouble;
 					return mydouble.ToString(dec);
 				}
 				else if (NumberType == "D")
@@ -1157,17 +1167,12 @@ namespace PR1004___Outlook_Tools
 				// B give {"A","B",""}.
 				return s.Split('|');
 			} 
-			catch (Exception) 
-			{
-			} 
 			finally 
 			{
-				// If the constructor throws, conn is still null and this line throws, replacing
-				// the swallowed error.
-				conn.Close();
+				// A failure reaches the caller; the connection is closed if it was made.
+				if (conn != null)
+					conn.Close();
 			}
-			// On failure this returns a one-element array holding "", never an empty array.
-			return "".Split('|');
 		}
 
 		/// <summary>
@@ -1175,7 +1180,7 @@ namespace PR1004___Outlook_Tools
 		/// </summary>
 		/// <param name="filename">Full path and file name to the database</param>
 		/// <param name="table">Table name to interrogate</param>
-		/// <returns>Returns a string list with the table name of each column row found for the table in the given database</returns>
+		/// <returns>Returns a string list with the name of each column found for the table in the given database</returns>
 		/// 
 		public string[] GetTableSchema(string filename, string table)
 		{
@@ -1201,21 +1206,20 @@ namespace PR1004___Outlook_Tools
 					// schema layout.
 					System.Diagnostics.Trace.WriteLine(q);
 
-					// The schema row's TABLE_NAME is collected, so the result repeats the table
-					// name once per column rather than listing column names.
-					s += GetString(row, "TABLE_NAME") + "|";
+					s += GetString(row, "COLUMN_NAME") + "|";
 				}
 				return s.Split('|');
 			} 
 			catch (Exception ex) 
 			{
 				System.Diagnostics.Trace.WriteLine(ex.Message);
+				throw;
 			} 
 			finally 
 			{
-				conn.Close();
+				if (conn != null)
+					conn.Close();
 			}
-			return "".Split('|');
 		}
 
 		/// <summary>
@@ -1251,11 +1255,10 @@ namespace PR1004___Outlook_Tools
 			}
 			else
 			{
-				// ident is inserted raw here, while the INSERT branch quotes and escapes it.
 				string m = "UPDATE System SET SystemValue = '"
 					+ SystemValue.Replace("'", "''")
-					+ "' WHERE SystemID = "
-					+ ident.ToString();
+					+ "' WHERE SystemID = '"
+					+ ident.Replace("'", "''") + "'";
 				ExecuteQuery(m);
 			}
 			EndInstance();
@@ -1300,9 +1303,8 @@ namespace PR1004___Outlook_Tools
 			int num = CyreRex.CWString.StrToInt(sep, 0) + 1;
 
 			// Left-padding keeps the original width. "0006" stays four digits, and "999" becomes
-			// "000" because only the last dig characters are kept.
-			sep = "0000000000000000000000000" + num.ToString();
-			sep = sep.Substring(sep.Length - dig, dig);
+			// "1000".
+			sep = num.ToString().PadLeft(dig, '0');
 
 
 			return lf + sep;

@@ -73,13 +73,10 @@ namespace PR1004___Outlook_Tools
                     Tables.Add(new CWDatabaseTableInfo3(ConnectionString, CWDatabase.GetString(row, "TABLE_NAME")));
                 }
             }
-            catch (Exception)
-            {
-            }
             finally
             {
-                // Close runs on both success and failure; any error ends reading silently and
-                // leaves Tables holding only the tables added so far.
+                // Close runs on both success and failure; an error ends reading and reaches the
+                // caller.
                 if (conn != null)
                     conn.Close();
             }

@@ -39,17 +39,13 @@ namespace PR1004___Outlook_Tools
           fields.Add(fieldInfo);
         }
       }
-      catch (Exception)
-      {
-      }
       finally
       {
         // Close runs even when Open or the schema read fails, so the connection is never left
-        // open.
+        // open; the failure reaches the caller.
         if (conn != null)
           conn.Close();
       }
-      // Runs even after a failure, so an empty list is simply left as is.
       SortFields();
     }
     // Sort the fields so that they match the order defined the database.

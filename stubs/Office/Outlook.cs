@@ -179,7 +179,10 @@ namespace Microsoft.Office.Interop.Outlook
             get
             {
                 if (Index is int) return folders[(int)Index - 1];
-                return folders.Find(f => string.Compare(f.Name, (string)Index, true) == 0);
+                MAPIFolder folder = folders.Find(f => string.Compare(f.Name, (string)Index, true) == 0);
+                // As Outlook does, a name no folder has is an error, not null.
+                if (folder == null) throw new System.Runtime.InteropServices.COMException("The attempted operation failed. An object could not be found.");
+                return folder;
             }
         }
 

@@ -90,14 +90,14 @@ namespace LORLEVEX.Excel
 			{
 				return "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(columnnum, 1);
 			}
-			// Two-letter names: column 27 gives index 26, so 26 / 26 - 1 = 0 ("A") and 26 % 26 = 0
-			// ("A"), making "AA".
-			int columnnum1 = columnnum / 26 - 1;
+			// Longer names: column 27 gives index 26, so the leading part is column 26 / 26 = 1
+			// ("A") and 26 % 26 = 0 ("A") follows, making "AA"; column 703 gives "AAA".
+			int columnnum1 = columnnum / 26;
 			int columnnum2 = columnnum % 26;
 			return string.Format
 				(
 				"{0}{1}",
-				"ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(columnnum1, 1),
+				GetColumnReference(columnnum1),
 				"ABCDEFGHIJKLMNOPQRSTUVWXYZ".Substring(columnnum2, 1)
 				);
 		}

@@ -489,8 +489,6 @@ namespace LORLEVEX.Outlook
             List<string> output = new List<string>();
             //get raw data fields
             AddToList(output, ShowFriendlyFieldNames, "All Day Event");
-            // With meta fields included, "First Attachment Name" is added here and again further
-            // down, so it appears twice in the list.
             if (IncludeMetaFields) { AddToList(output, ShowFriendlyFieldNames, "Attachment Names"); }
             if (IncludeMetaFields) { AddToList(output, ShowFriendlyFieldNames, "First Attachment File Name"); }
             if (IncludeMetaFields) { AddToList(output, ShowFriendlyFieldNames, "First Attachment Name"); }
@@ -520,7 +518,6 @@ namespace LORLEVEX.Outlook
             AddToList(output, ShowFriendlyFieldNames, "End: Time");
             AddToList(output, ShowFriendlyFieldNames, "End: Sortable");
             if (IncludeReadOnly) { AddToList(output, ShowFriendlyFieldNames, "Entry ID"); }
-            if (IncludeMetaFields) { AddToList(output, ShowFriendlyFieldNames, "First Attachment Name"); }
             AddToList(output, ShowFriendlyFieldNames, "Importance");
             AddToList(output, ShowFriendlyFieldNames, "Internet Codepage");
             if (IncludeReadOnly) { AddToList(output, ShowFriendlyFieldNames, "Is Conflict"); }

@@ -579,10 +579,8 @@ namespace LORLEVEX.Outlook
 			if (IncludeReadOnly) { AddToList(list, ShowFriendlyFieldNames, "Auto Resolved Winner"); }
 			AddToList(list, ShowFriendlyFieldNames, "Billing Information");
 			AddToList(list, ShowFriendlyFieldNames, "Birthday");
-			// These two Birthday views are listed even with IncludeMetaFields false. They reach
-			// MergeContacts, where SetContactField recognises neither name.
-			AddToList(list, ShowFriendlyFieldNames, "Birthday: Date");
-			AddToList(list, ShowFriendlyFieldNames, "Birthday: Sortable");
+			if (IncludeMetaFields) { AddToList(list, ShowFriendlyFieldNames, "Birthday: Date"); }
+			if (IncludeMetaFields) { AddToList(list, ShowFriendlyFieldNames, "Birthday: Sortable"); }
 			AddToList(list, ShowFriendlyFieldNames, "Body");
 			AddToList(list, ShowFriendlyFieldNames, "Business 2 Telephone Number");
 			AddToList(list, ShowFriendlyFieldNames, "Business Address");
@@ -772,9 +770,12 @@ namespace LORLEVEX.Outlook
 					{
 						try
 						{
-							// SetContactField reports failure by returning false, and that result
-							// is not read here. Changes is set once the call returns.
-							LORLEVEX_Outlook_ContactItem.SetContactField(MergeTo, field, fromvalue);
+							// SetContactField reports failure by returning false, which gets the
+							// same warning as an exception.
+							if (!LORLEVEX_Outlook_ContactItem.SetContactField(MergeTo, field, fromvalue))
+							{
+								throw new System.ArgumentException(field);
+							}
 							Changes = true;
 						}
 						catch (System.Exception)

@@ -143,7 +143,7 @@ namespace LORLEVEX.Outlook
             if (p == -1)
             {
                 // cannot go on any further
-                return (Microsoft.Office.Interop.Outlook.MAPIFolder)ns.Folders[Path];
+                return GetSubFolder(ns.Folders, Path);
             }
 
             // Get the next part of the path
@@ -154,7 +154,7 @@ namespace LORLEVEX.Outlook
             string rest = Path.Substring(p + 1);
 
             // Try to get the folder
-            Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)ns.Folders[part];
+            Microsoft.Office.Interop.Outlook.MAPIFolder folder = GetSubFolder(ns.Folders, part);
 
             // return null if we can't find the first folder
             if (folder == null)
@@ -174,7 +174,7 @@ namespace LORLEVEX.Outlook
             if (p == -1)
             {
                 // cannot go on any further
-                return (Microsoft.Office.Interop.Outlook.MAPIFolder)parent.Folders[Path];
+                return GetSubFolder(parent.Folders, Path);
             }
 
             // Get the next part of the path
@@ -185,7 +185,7 @@ namespace LORLEVEX.Outlook
             string rest = Path.Substring(p + 1);
 
             // Try to get the folder
-            Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)parent.Folders[part];
+            Microsoft.Office.Interop.Outlook.MAPIFolder folder = GetSubFolder(parent.Folders, part);
 
             // return null if we can't find the first folder
             if (folder == null)
@@ -194,6 +194,21 @@ namespace LORLEVEX.Outlook
             }
 
             return GetMAPIFolderFromPathRecurse(folder, rest);       
+        }
+
+        /// <summary>
+        /// Outlook's Folders indexer throws when no folder has the name; this gives null instead.
+        /// </summary>
+        private static Microsoft.Office.Interop.Outlook.MAPIFolder GetSubFolder(Microsoft.Office.Interop.Outlook.Folders folders, string Name)
+        {
+            try
+            {
+                return (Microsoft.Office.Interop.Outlook.MAPIFolder)folders[Name];
+            }
+            catch (System.Runtime.InteropServices.COMException)
+            {
+                return null;
+            }
         }
 
         public int GetItemTypeImageIndex()
