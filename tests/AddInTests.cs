@@ -149,18 +149,39 @@ public class AddInTests : IDisposable
             f => { Find<CheckBox>(f, "cbSort").Checked = true; Find<ComboBox>(f, "cbSortType").SelectedIndex = 3; return DialogResult.Yes; },
             f => { Assert.IsType<SelectFileDialog>(f); return DialogResult.No; },
             f => { Assert.Equal(3, Find<ComboBox>(f, "cbSortType").SelectedIndex); return DialogResult.Yes; },
-            f => { Find<TextBox>(f, "tbFileName").Text = "mails.txt"; return DialogResult.Yes; });
+            f => { Find<TextBox>(f, "tbFileName").Text = "mails.txt"; Assert.True(Find<Button>(f, "btnNext").Enabled); return DialogResult.Yes; });
 
         ActionDetails saved = SavedActionsDialog.GetSavedActions(true).Single().Details;
         Assert.Equal("Export e-mails", saved.Name);
         Assert.Equal(EmailSortType.sent_date, saved.emailSortType);
         Assert.Equal("mails.txt", saved.OutputFile);
+        // A save that fails is reported.
+        Answer(() => saved.SaveAs(Path.Combine(data, "missing", "action.sad")), f => { Assert.Equal("Failed to save action", f.Text); return DialogResult.OK; });
 
         // Each item kind opens its own options step; Cancel saves nothing.
         Assert.False(Cancelled<ContactOptionsDialog>(MO.OlItemType.olContactItem));
         Assert.False(Cancelled<TaskOptionsDialog>(MO.OlItemType.olTaskItem));
         Assert.False(Cancelled<JournalOptionsDialog>(MO.OlItemType.olJournalItem));
         Assert.Single(SavedActionsDialog.GetSavedActions(false));
+    }
+
+    [Fact]
+    public void ContactOptionsKeepOnlyTickedFilters_FileStepKeepsTheFormatsForcedOptions()
+    {
+        ActionDetails ad = new ActionDetails("Export contacts", ActionCommand.Contact_SmartExport) { ItemType = MO.OlItemType.olContactItem, AddColumnHeaders = true };
+        Answer(() => addIn.EditAction(ad),
+            f =>
+            {
+                Find<ComboBox>(f, "cbSortType").SelectedIndex = 2;
+                Find<ComboBox>(f, "cbFlagStatusType").SelectedIndex = 1;
+                Find<CheckBox>(f, "cbSortReverse").Checked = true;
+                return DialogResult.Yes;
+            },
+            f => { Assert.False(Find<CheckBox>(f, "cbAddHeaders").Checked); return DialogResult.Cancel; });
+        Assert.Equal(ContactSortType.none, ad.contactSortType);
+        Assert.Equal("", ad.SortField);
+        Assert.Equal(ContactFlagStatus.any, ad.ContactFlagStatus);
+        Assert.True(ad.ReverseSort);
     }
 
     private bool Cancelled<TStep>(MO.OlItemType kind)

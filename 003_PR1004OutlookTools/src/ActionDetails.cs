@@ -199,16 +199,19 @@ namespace PR1004___Outlook_Tools
                 // remember when the action was last saved to disk
                 CreatedOn = DateTime.Now;
 
-                FileStream objectFile = new FileStream(FileName, FileMode.Create, FileAccess.Write);
+                using (FileStream objectFile = new FileStream(FileName, FileMode.Create, FileAccess.Write))
+                {
+                    BinaryFormatter serializer = new BinaryFormatter();
 
-                BinaryFormatter serializer = new BinaryFormatter();
+                    serializer.Serialize(objectFile, (object)this);
 
-                serializer.Serialize(objectFile, (object)this);
-
-                objectFile.Close();
+                    objectFile.Close();
+                }
             }
-            catch (System.Exception)
+            catch (System.Exception exc)
             {
+                System.Windows.Forms.MessageBox.Show("The action could not be saved. The error was:\n\n" + exc.Message, "Failed to save action",
+                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
@@ -218,13 +221,15 @@ namespace PR1004___Outlook_Tools
 
             try
             {
-                FileStream objectFile = new FileStream(FileName, FileMode.Open);
+                using (FileStream objectFile = new FileStream(FileName, FileMode.Open))
+                {
+                    BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new ActionBinder();
 
-                BinaryFormatter deserializer = new BinaryFormatter();
+                    returnObject = (ActionDetails)deserializer.Deserialize(objectFile);
 
-                returnObject = (ActionDetails)deserializer.Deserialize(objectFile);
-
-                objectFile.Close();
+                    objectFile.Close();
+                }
             }
             catch (System.Exception)
             {
@@ -238,6 +243,24 @@ namespace PR1004___Outlook_Tools
 
             return returnObject;
 
+        }
+
+        /// <summary>
+        /// A saved action may hold only this add-in's own types, enums and strings, and lists and
+        /// arrays of them; a file naming any other type is not read.
+        /// </summary>
+        private sealed class ActionBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, true);
+                Type item = type.IsArray ? type.GetElementType() : type;
+                if (item.IsGenericType && item.GetGenericTypeDefinition() == typeof(List<>))
+                    item = item.GetGenericArguments()[0];
+                if (item == typeof(string) || item.IsEnum || item.Assembly == typeof(ActionDetails).Assembly)
+                    return type;
+                throw new System.Runtime.Serialization.SerializationException("A saved action cannot hold " + typeName);
+            }
         }
     }
 }

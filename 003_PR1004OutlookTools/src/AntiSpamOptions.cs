@@ -46,12 +46,14 @@ namespace PR1004___Outlook_Tools
 
                 // Load and Save must build the same path or saved settings will never be read
                 // back.
-                FileStream strmFile = new FileStream(optionsFile, FileMode.Open);
-                XmlSerializer xmlSerializer = new XmlSerializer(typeof(AntiSpamOptions));
-                // The constructor runs first, so any field absent from the file keeps its
-                // initializer value.
-                antiSpam = (AntiSpamOptions)xmlSerializer.Deserialize(strmFile);
-                strmFile.Close();
+                using (FileStream strmFile = new FileStream(optionsFile, FileMode.Open))
+                {
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(AntiSpamOptions));
+                    // The constructor runs first, so any field absent from the file keeps its
+                    // initializer value.
+                    antiSpam = (AntiSpamOptions)xmlSerializer.Deserialize(strmFile);
+                    strmFile.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -71,12 +73,14 @@ namespace PR1004___Outlook_Tools
 
                 // Create truncates an existing file.
                 Directory.CreateDirectory(optionsFile.Substring(0, optionsFile.LastIndexOf("\\")));
-                FileStream strmFile = new FileStream(optionsFile, FileMode.Create, FileAccess.Write);
-                XmlSerializer xmlSerializer = new XmlSerializer(typeof(AntiSpamOptions));
-                // XmlSerializer writes only public fields and properties, so a setting must stay
-                // public to be saved.
-                xmlSerializer.Serialize(strmFile, antiSpam);
-                strmFile.Close();
+                using (FileStream strmFile = new FileStream(optionsFile, FileMode.Create, FileAccess.Write))
+                {
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(AntiSpamOptions));
+                    // XmlSerializer writes only public fields and properties, so a setting must stay
+                    // public to be saved.
+                    xmlSerializer.Serialize(strmFile, antiSpam);
+                    strmFile.Close();
+                }
             }
             catch (Exception ex)
             {

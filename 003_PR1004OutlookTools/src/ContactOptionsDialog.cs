@@ -44,9 +44,9 @@ namespace PR1004___Outlook_Tools
             ad.IgnoreNoAddress = cbIgnoreNoAddress.Checked;
             ad.IgnoreNoPhone = cbIgnoreNoPhone.Checked;
             ad.IgnoreNoEmail = cbIgnoreNoEmail.Checked;
-            // The list selection is stored whatever cbSort shows. LoadData re-derives cbSort from
-            // it.
-            ad.contactSortType = (ContactSortType)cbSortType.SelectedIndex;
+            // The list selection is stored only while cbSort is ticked. LoadData re-derives cbSort
+            // from it.
+            ad.contactSortType = cbSort.Checked ? (ContactSortType)cbSortType.SelectedIndex : ContactSortType.none;
             switch (ad.contactSortType)
             {
                 case ContactSortType.none:
@@ -74,9 +74,10 @@ namespace PR1004___Outlook_Tools
                     ad.SortField = "{PrimaryAddressCountry}";
                     break;
             }
-            // Flag status and category are also stored regardless of their checkboxes.
-            ad.ContactFlagStatus = (ContactFlagStatus)cbFlagStatusType.SelectedIndex;
-            ad.Category = tbCategory.Text;
+            ad.ReverseSort = cbSortReverse.Checked;
+            // Flag status and category are also stored only while their checkboxes are ticked.
+            ad.ContactFlagStatus = cbFlagStatus.Checked ? (ContactFlagStatus)cbFlagStatusType.SelectedIndex : ContactFlagStatus.any;
+            ad.Category = cbCategory.Checked ? tbCategory.Text : "";
             ad.SelectItems = cbSelectItems.Checked;
             // Contacts always show the display name and are never grouped.
             ad.ShowInfo = "{DisplayName}";

@@ -448,7 +448,7 @@ namespace PR1004___Outlook_Tools
                 
                     if (MessageBox.Show(msg,"Update Available",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                     {
-                        url="http://www.vendor.example/Files/LORLEVEX.msi";
+                        url="https://www.vendor.example/Files/LORLEVEX.msi";
                         Process.Start(url);
                     }
                 }//if SVersion

@@ -190,11 +190,9 @@ namespace PR1004___Outlook_Tools
                         this.FieldType = CWDatabaseFieldInfo3.GetDBFieldType((Int32)item_data);
                     if (String.Compare(item_name, "CHARACTER_MAXIMUM_LENGTH") == 0)
                         this.MaximumFieldLength = (System.Int32)item_data;
-                    // Both length columns write MaximumFieldLength, so whichever of
-                    // CHARACTER_MAXIMUM_LENGTH and CHARACTER_OCTET_LENGTH comes later in the row
-                    // wins; for double-byte text the octet length can be twice the character
-                    // length.
-                    if (String.Compare(item_name, "CHARACTER_OCTET_LENGTH") == 0)
+                    // The octet (byte) length stands in only where no character length was read;
+                    // for double-byte text it can be twice the character length.
+                    if (String.Compare(item_name, "CHARACTER_OCTET_LENGTH") == 0 && this.MaximumFieldLength == 0)
                         this.MaximumFieldLength = (System.Int32)item_data;
                     if (String.Compare(item_name, "NUMERIC_PRECISION") == 0)
                         this.MaximumPrecision = (System.Int32)item_data;

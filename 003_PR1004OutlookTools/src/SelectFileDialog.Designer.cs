@@ -104,6 +104,7 @@ namespace PR1004___Outlook_Tools
             this.tbFileName.Name = "tbFileName";
             this.tbFileName.Size = new System.Drawing.Size(397, 20);
             this.tbFileName.TabIndex = 5;
+            this.tbFileName.TextChanged += new System.EventHandler(this.tbFileName_TextChanged);
             // 
             // btnBrowse
             // 
@@ -250,8 +251,6 @@ namespace PR1004___Outlook_Tools
 
         public void LoadData(ActionDetails ad)
         {
-            SetOutputType(ad.outputType);
-
             cbAddAsTable.Checked = ad.AddAsTable;
             cbAddHeaders.Checked = ad.AddColumnHeaders;
             cbAddWorksheet.Checked = ad.AddWorksheet;
@@ -259,6 +258,8 @@ namespace PR1004___Outlook_Tools
             cbOpenFile.Checked = ad.OpenFile;
             tbFileName.Text = ad.OutputFile;
             cbLimitChars.Checked = ad.LimitTo32767CharsPerField;
+            // The output type's forced options win over the stored ones.
+            SetOutputType(ad.outputType);
             btnNext.Enabled = tbFileName.Text.Length > 0;
         }
 
@@ -384,6 +385,12 @@ namespace PR1004___Outlook_Tools
                 tbFileName.Text = ofd.FileName;
                 btnNext.Enabled = true;
             }
+            ofd.Dispose();
+        }
+
+        private void tbFileName_TextChanged(object sender, EventArgs e)
+        {
+            btnNext.Enabled = tbFileName.Text.Length > 0;
         }
     }
 }

@@ -21,12 +21,13 @@ namespace PR1004___Outlook_Tools
             {
                 string FileName = string.Format("{0}\\Company Works\\CWOutlookTools\\sendwarnings.dat", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
 
-                FileStream objectFile = new FileStream(FileName, FileMode.Open);
+                using (FileStream objectFile = new FileStream(FileName, FileMode.Open))
+                {
+                    BinaryFormatter deserializer = new BinaryFormatter();
 
-                BinaryFormatter deserializer = new BinaryFormatter();
-
-                returnObject = (SendWarningOptions)deserializer.Deserialize(objectFile);
-                objectFile.Close();
+                    returnObject = (SendWarningOptions)deserializer.Deserialize(objectFile);
+                    objectFile.Close();
+                }
             }
             catch (Exception exc)
             {
@@ -43,12 +44,13 @@ namespace PR1004___Outlook_Tools
                 string FileName = string.Format("{0}\\Company Works\\CWOutlookTools\\sendwarnings.dat", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
 
                 Directory.CreateDirectory(FileName.Substring(0, FileName.LastIndexOf("\\")));
-                FileStream objectFile = new FileStream(FileName, FileMode.Create, FileAccess.Write);
+                using (FileStream objectFile = new FileStream(FileName, FileMode.Create, FileAccess.Write))
+                {
+                    BinaryFormatter serializer = new BinaryFormatter();
 
-                BinaryFormatter serializer = new BinaryFormatter();
-
-                serializer.Serialize(objectFile, options);
-                objectFile.Close();
+                    serializer.Serialize(objectFile, options);
+                    objectFile.Close();
+                }
             }
             catch (Exception exc)
             {
