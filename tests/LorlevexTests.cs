@@ -46,6 +46,7 @@ public class LorlevexTests
         Assert.Single(outlook.ActiveExplorer().CommandBars.ActiveMenuBar.Controls.Cast<object>());
         COMMON.CommandBarPopup sub = app.AddSubMenuBar(bar, "More", "moreTag");
         Assert.Same(sub, app.FindMenuBar("moreTag"));
+        Assert.Same(sub, app.AddSubMenuBar(bar, "More", "moreTag"));
 
         Assert.True(app.RemoveMenuBar("toolsTag"));
         Assert.Null(app.FindMenuBar("toolsTag"));
