@@ -198,14 +198,9 @@ namespace LORLEVEX
                     for (int i = 0; i < data0.Length; i++)
                         if (data0[i] != data1[i])
                         {
-                            sr0.Close();
-                            sr1.Close();
                             return false;
                         }
                 }
-
-                sr0.Close();
-                sr1.Close();
             }
 
             return true;

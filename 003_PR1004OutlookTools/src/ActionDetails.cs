@@ -204,8 +204,6 @@ namespace PR1004___Outlook_Tools
                     BinaryFormatter serializer = new BinaryFormatter();
 
                     serializer.Serialize(objectFile, (object)this);
-
-                    objectFile.Close();
                 }
             }
             catch (System.Exception exc)
@@ -227,8 +225,6 @@ namespace PR1004___Outlook_Tools
                     deserializer.Binder = new ActionBinder();
 
                     returnObject = (ActionDetails)deserializer.Deserialize(objectFile);
-
-                    objectFile.Close();
                 }
             }
             catch (System.Exception)

@@ -52,7 +52,6 @@ namespace PR1004___Outlook_Tools
                     // The constructor runs first, so any field absent from the file keeps its
                     // initializer value.
                     antiSpam = (AntiSpamOptions)xmlSerializer.Deserialize(strmFile);
-                    strmFile.Close();
                 }
             }
             catch (Exception ex)
@@ -79,7 +78,6 @@ namespace PR1004___Outlook_Tools
                     // XmlSerializer writes only public fields and properties, so a setting must stay
                     // public to be saved.
                     xmlSerializer.Serialize(strmFile, antiSpam);
-                    strmFile.Close();
                 }
             }
             catch (Exception ex)

@@ -26,7 +26,6 @@ namespace PR1004___Outlook_Tools
                     BinaryFormatter deserializer = new BinaryFormatter();
 
                     returnObject = (SendWarningOptions)deserializer.Deserialize(objectFile);
-                    objectFile.Close();
                 }
             }
             catch (Exception exc)
@@ -49,7 +48,6 @@ namespace PR1004___Outlook_Tools
                     BinaryFormatter serializer = new BinaryFormatter();
 
                     serializer.Serialize(objectFile, options);
-                    objectFile.Close();
                 }
             }
             catch (Exception exc)
