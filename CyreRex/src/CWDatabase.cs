@@ -591,7 +591,7 @@ namespace CyreRex
         /// </summary>
         public static string ParseFieldText(string text, DataRow row, DataSet ds)
         {
-            bool erroroccurred = false;
+            bool done = false;
             // With neither a row nor a dataset, the text is returned untouched, braces included.
             if (row == null && ds == null)
             {
@@ -602,19 +602,19 @@ namespace CyreRex
             // Each pass replaces the first "{...}" pair and rescans from the start. Text brought
             // in by a substituted value is therefore scanned again. The loop ends when no "{"
             // remains or a "{" has no later "}".
-            while (!erroroccurred)
+            while (!done)
             {
                 int start = parsed.IndexOf("{");
                 if (start == -1)
                 {
-                    erroroccurred = true;
+                    done = true;
                 }
                 else
                 {
                     int end = parsed.IndexOf("}", start);
                     if (end == -1)
                     {
-                        erroroccurred = true;
+                        done = true;
                     }
                     else
                     {
@@ -645,26 +645,26 @@ namespace CyreRex
         /// </summary>
         public static string ParseFieldText(string text, ArrayList arrValues)
         {
-            bool erroroccurred = false;
+            bool done = false;
             if (arrValues == null)
             {
                 // No data supplied to parse
                 return text;
             }
             string parsed = text;
-            while (!erroroccurred)
+            while (!done)
             {
                 int start = parsed.IndexOf("{");
                 if (start == -1)
                 {
-                    erroroccurred = true;
+                    done = true;
                 }
                 else
                 {
                     int end = parsed.IndexOf("}", start);
                     if (end == -1)
                     {
-                        erroroccurred = true;
+                        done = true;
                     }
                     else
                     {
@@ -739,10 +739,10 @@ namespace CyreRex
                 }
                 valuestring = doubleval.ToString();
             }
-            string sUpper = frmt[0].Substring(0, 1);
+            string typeLetter = frmt[0].Substring(0, 1);
             if (frmt[0].Length == 1)
             {
-                if (sUpper == "N")
+                if (typeLetter == "N")
                 {
                     int intVal = CWString.StrToInt(valuestring);
                     if (Minus)
@@ -751,7 +751,7 @@ namespace CyreRex
                     }
                     return intVal.ToString();
                 }
-                else if (sUpper == "C")
+                else if (typeLetter == "C")
                 {
                     double currVal = CWString.StrToDouble(valuestring);
                     if (Minus)
@@ -761,28 +761,25 @@ namespace CyreRex
                     // The currency symbol and separators come from the current culture.
                     return string.Format("{0:C}", currVal);
                 }
-                else if (sUpper == "D")
+                else if (typeLetter == "D")
                 {
-                    DateTime dateVal = CWString.StrToDate(valuestring);
                     // The one-letter D form always uses the fixed pattern, for example
                     // 05-Mar-2010.
-                    return dateVal.ToString("dd-MMM-yyyy");
+                    return CWString.StrToDate(valuestring).ToString("dd-MMM-yyyy");
                 }
             }
             else
             {
                 string format = frmt[0].Substring(1);
-                if (sUpper == "N")
+                if (typeLetter == "N")
                 {
-                    int intVal = CWString.StrToInt(valuestring);
-                    return intVal.ToString(format);
+                    return CWString.StrToInt(valuestring).ToString(format);
                 }
-                else if (sUpper == "C")
+                else if (typeLetter == "C")
                 {
-                    double currVal = CWString.StrToDouble(valuestring);
-                    return currVal.ToString(format);
+                    return CWString.StrToDouble(valuestring).ToString(format);
                 }
-                else if (sUpper == "D")
+                else if (typeLetter == "D")
                 {
                     return CWString.StrToDate(valuestring).ToString(format);
                 }
@@ -847,10 +844,10 @@ namespace CyreRex
                     }
                 }
             }
-            string sUpper = frmt[0].Substring(0, 1);
+            string typeLetter = frmt[0].Substring(0, 1);
             if (frmt[0].Length == 1)
             {
-                if (sUpper == "N")
+                if (typeLetter == "N")
                 {
                     int intVal = CWString.StrToInt(valuestring);
                     if (Minus)
@@ -859,7 +856,7 @@ namespace CyreRex
                     }
                     return intVal.ToString();
                 }
-                else if (sUpper == "C")
+                else if (typeLetter == "C")
                 {
                     double currVal = CWString.StrToDouble(valuestring);
                     if (Minus)
@@ -868,7 +865,7 @@ namespace CyreRex
                     }
                     return string.Format("{0:C}", currVal);
                 }
-                else if (sUpper == "F")
+                else if (typeLetter == "F")
                 {
                     double doubleVal = CWString.StrToDouble(valuestring);
                     if (Minus)
@@ -878,34 +875,29 @@ namespace CyreRex
                     // Example: 1234.5 gives "1,234.50", using the current culture's separators.
                     return string.Format("{0:#,##0.00}", doubleVal);
                 }
-                else if (sUpper == "D")
+                else if (typeLetter == "D")
                 {
-                    DateTime dateVal = CWString.StrToDate(valuestring);
-                    return dateVal.ToString("dd-MMM-yyyy");
+                    return CWString.StrToDate(valuestring).ToString("dd-MMM-yyyy");
                 }
             }
             else
             {
                 string format = frmt[0].Substring(1);
-                if (sUpper == "N")
+                if (typeLetter == "N")
                 {
-                    int intVal = CWString.StrToInt(valuestring);
-                    return intVal.ToString(format);
+                    return CWString.StrToInt(valuestring).ToString(format);
                 }
-                else if (sUpper == "C")
+                else if (typeLetter == "C")
                 {
-                    double currVal = CWString.StrToDouble(valuestring);
-                    return currVal.ToString(format);
+                    return CWString.StrToDouble(valuestring).ToString(format);
                 }
-                else if (sUpper == "F")
+                else if (typeLetter == "F")
                 {
-                    double doubleVal = CWString.StrToDouble(valuestring);
-                    return doubleVal.ToString(format);
+                    return CWString.StrToDouble(valuestring).ToString(format);
                 }
-                else if (sUpper == "D")
+                else if (typeLetter == "D")
                 {
-                    DateTime dateVal = CWString.StrToDate(valuestring);
-                    return dateVal.ToString(format);
+                    return CWString.StrToDate(valuestring).ToString(format);
                 }
             }
             return valuestring;
@@ -957,12 +949,12 @@ namespace CyreRex
                 myConnection = new OleDbConnection(csDB);
                 myConnection.Open();
                 // Retrieve the list of tables in this database
-                DataTable myDataTables = myConnection.GetOleDbSchemaTable(
+                DataTable schemaTable = myConnection.GetOleDbSchemaTable(
                 System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
                 // Cycle thru the table and collect the table names in an array
-                for (int i = 0; i < myDataTables.Rows.Count; i++)
+                for (int i = 0; i < schemaTable.Rows.Count; i++)
                 {
-                    DataRow dr = myDataTables.Rows[i];
+                    DataRow dr = schemaTable.Rows[i];
                     // Every name is followed by '|', so the result always ends with an empty
                     // element. Example: tables A and B give {"A", "B", ""}. On failure the result
                     // is {""}.
@@ -993,12 +985,12 @@ namespace CyreRex
                 myConnection = new OleDbConnection(csDB);
                 myConnection.Open();
                 // Retrieve the list of columns for this table
-                DataTable myDataTables = myConnection.GetOleDbSchemaTable(
+                DataTable schemaTable = myConnection.GetOleDbSchemaTable(
                 System.Data.OleDb.OleDbSchemaGuid.Columns, new object[] { null, null, table, null });
                 // Cycle thru the columns and trace out each column's schema
-                for (int i = 0; i < myDataTables.Rows.Count; i++)
+                for (int i = 0; i < schemaTable.Rows.Count; i++)
                 {
-                    DataRow dr = myDataTables.Rows[i];
+                    DataRow dr = schemaTable.Rows[i];
                     string val = "";
                     for (int idx = 0; idx < dr.ItemArray.Length; idx++)
                     {

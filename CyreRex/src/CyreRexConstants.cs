@@ -1,7 +1,4 @@
 using System;
-using System.Management;
-using System.Windows.Forms;
-using Microsoft.Win32;
 
 namespace CyreRex
 {

@@ -1,14 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Security.Cryptography;
-using System.Management;
-using System.Net.Sockets;
-
-using CyreRex;
-using Microsoft.Win32;				// Registry
-
-using System.Reflection.Emit;
-
 namespace CyreRex
 {
     /// <summary>

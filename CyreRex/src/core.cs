@@ -91,8 +91,7 @@ namespace CyreRex
             {
                 try
                 {
-                    Control CC = theForm.Controls[i]; ;
-                    ResizeControlFonts(CC);
+                    ResizeControlFonts(theForm.Controls[i]);
                 }
                 catch (Exception)
                 {
@@ -125,8 +124,7 @@ namespace CyreRex
             {
                 try
                 {
-                    Control CC = ctrl.Controls[i]; 
-                    ResizeControlFonts(CC);
+                    ResizeControlFonts(ctrl.Controls[i]);
                 }
                 catch (Exception)
                 {
