@@ -31,9 +31,7 @@ namespace LORLEVEX
         {
             try
             {
-                String ext = "";
-
-                ext = CWFile.GetExtender(Filename);
+                String ext = CWFile.GetExtender(Filename);
 
                 String extClassRoot = CWRegistry.GetRegValueEx(Registry.ClassesRoot, String.Format(".{0}", ext), null);
 
@@ -116,22 +114,22 @@ namespace LORLEVEX
 
             try
             {
-                int i = IconExtractString.IndexOf(",");
-                String fn = "";
-                int fl = 0;
+                int commaPos = IconExtractString.IndexOf(",");
+                String iconFile = "";
+                int iconIndex = 0;
 
-                if (i > 0)
+                if (commaPos > 0)
                 {
-                    fn = IconExtractString.Substring(0, i);
-                    fl = CWString.StrToInt(IconExtractString.Substring(i + 1));
+                    iconFile = IconExtractString.Substring(0, commaPos);
+                    iconIndex = CWString.StrToInt(IconExtractString.Substring(commaPos + 1));
                 }
                 else
                 {
                     // no comma found. Use all of the string and icon index of 0.
-                    fn = IconExtractString;
+                    iconFile = IconExtractString;
                 }
 
-                IntPtr hicon = ExtractIcon(0, fn, fl);
+                IntPtr hicon = ExtractIcon(0, iconFile, iconIndex);
                 if (hicon == IntPtr.Zero)
                     return null;
 
@@ -155,15 +153,15 @@ namespace LORLEVEX
         public static CWFileTypesInformation3 GetFileTypes(Boolean LoadIcons)
         {
             CWFileTypesInformation3 FileTypeInformation = new CWFileTypesInformation3();
-            String[] DirNames = Registry.ClassesRoot.GetSubKeyNames();
+            String[] SubKeyNames = Registry.ClassesRoot.GetSubKeyNames();
 
-            foreach (String DirName in DirNames)
+            foreach (String SubKeyName in SubKeyNames)
             {
-                if (DirName.Substring(0, 1) == ".")
+                if (SubKeyName.Substring(0, 1) == ".")
                 {
-                    String ext = DirName.Substring(1);
-                    int ImageIndex = FileTypeInformation.FindImageIndex(DirName);
-                    CWFileTypeInformation3 fi = new CWFileTypeInformation3(ext, GetFileType(DirName), ImageIndex);
+                    String ext = SubKeyName.Substring(1);
+                    int ImageIndex = FileTypeInformation.FindImageIndex(SubKeyName);
+                    CWFileTypeInformation3 fi = new CWFileTypeInformation3(ext, GetFileType(SubKeyName), ImageIndex);
                     FileTypeInformation.FileTypes.Add(fi);
                 }
             }
@@ -188,12 +186,12 @@ namespace LORLEVEX
                 char[] data0 = new char[256];
                 char[] data1 = new char[256];
 
-                int bytes_read = 0;
+                int bufferOffset = 0;
             
                 while (!sr0.EndOfStream)
                 {
-                    sr0.Read(data0, bytes_read, 256);
-                    sr1.Read(data1, bytes_read, 256);
+                    sr0.Read(data0, bufferOffset, 256);
+                    sr1.Read(data1, bufferOffset, 256);
 
                     for (int i = 0; i < data0.Length; i++)
                         if (data0[i] != data1[i])

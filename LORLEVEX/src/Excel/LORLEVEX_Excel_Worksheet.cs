@@ -106,7 +106,7 @@ namespace LORLEVEX.Excel
 		{
 			Range range = GetRange(row, column);
 			// Value2 writes the raw value without currency or date conversion.
-			range.Value2 = (object)Text;
+			range.Value2 = Text;
 		}
 
 		public void SetCellBold(int row, int column, bool Bold)

@@ -78,10 +78,10 @@ namespace LORLEVEX.Outlook
             }
 
             //Get the explorer wherein we will add our custome menu bar
-            COMMON.CommandBar cmdBars = outlook_application.ActiveExplorer().CommandBars.ActiveMenuBar;
+            COMMON.CommandBar menuBar = outlook_application.ActiveExplorer().CommandBars.ActiveMenuBar;
 
             //Now we create a new command bar object using our menu bar
-            sm = (COMMON.CommandBarPopup)cmdBars.Controls.Add(COMMON.MsoControlType.msoControlPopup, missing, missing, missing, false);
+            sm = (COMMON.CommandBarPopup)menuBar.Controls.Add(COMMON.MsoControlType.msoControlPopup, missing, missing, missing, false);
 
             if (sm == null)
             {
@@ -552,12 +552,12 @@ namespace LORLEVEX.Outlook
 
         public COMMON.CommandBar FindBar(String BarName)
         {
-            MO.Explorer ex = GetActiveExplorer();
+            MO.Explorer explorer = GetActiveExplorer();
 
-            if (ex == null)
+            if (explorer == null)
                 return null;
 
-            foreach (COMMON.CommandBar bar in ex.CommandBars)
+            foreach (COMMON.CommandBar bar in explorer.CommandBars)
             {
                 if (String.Compare(bar.Name, BarName, true) == 0)
                 {

@@ -50,8 +50,7 @@ namespace LORLEVEX.Outlook
                         if (sb.Length > 0) { sb.Append(", "); }
                         sb.Append(att.DisplayName);
                     }
-                    string tmpString = sb.ToString();
-                    return tmpString;
+                    return sb.ToString();
                 }
                 if (string.Compare(Field, "FirstAttachmentName") == 0)
                 {
@@ -146,26 +145,22 @@ namespace LORLEVEX.Outlook
                 {
                     // CreationTime, End and LastModificationTime are formatted directly, without
                     // the year check that ConvertOutlookDate applies to ReplyTime and Start.
-                    string tmpString = appointment.CreationTime.ToString("dd MMM yyyy HH:mm:ss");
-                    return tmpString;
+                    return appointment.CreationTime.ToString("dd MMM yyyy HH:mm:ss");
                 }
                 if (string.Compare(Field, "CreationTime:Date") == 0)
                 {
-                    string tmpString = appointment.CreationTime.ToString("dd MMM yyyy");
-                    return tmpString;
+                    return appointment.CreationTime.ToString("dd MMM yyyy");
                 }
                 if (string.Compare(Field, "CreationTime:Time") == 0)
                 {
-                    string tmpString = appointment.CreationTime.ToString("HH:mm:ss");
-                    return tmpString;
+                    return appointment.CreationTime.ToString("HH:mm:ss");
                 }
                 if (string.Compare(Field, "CreationTime:Sortable") == 0)
                 {
                     // "yyyyMMddHHmmss" puts the most significant part first, so a plain string
                     // sort gives time order. For example, 5 Mar 2024 14:07:09 becomes
                     // "20240305140709". The same holds for the other ":Sortable" date keys.
-                    string tmpString = appointment.CreationTime.ToString("yyyyMMddHHmmss");
-                    return tmpString;
+                    return appointment.CreationTime.ToString("yyyyMMddHHmmss");
                 }
                 if (string.Compare(Field, "DownloadState") == 0)
                 {
@@ -177,23 +172,19 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "End") == 0)
                 {
-                    string tmpString = appointment.End.ToString("dd MMM yyyy HH:mm:ss");
-                    return tmpString;
+                    return appointment.End.ToString("dd MMM yyyy HH:mm:ss");
                 }
                 if (string.Compare(Field, "End:Date") == 0)
                 {
-                    string tmpString = appointment.End.ToString("dd MMM yyyy");
-                    return tmpString;
+                    return appointment.End.ToString("dd MMM yyyy");
                 }
                 if (string.Compare(Field, "End:Time") == 0)
                 {
-                    string tmpString = appointment.End.ToString("HH:mm:ss");
-                    return tmpString;
+                    return appointment.End.ToString("HH:mm:ss");
                 }
                 if (string.Compare(Field, "End:Sortable") == 0)
                 {
-                    string tmpString = appointment.End.ToString("yyyyMMddHHmmss");
-                    return tmpString;
+                    return appointment.End.ToString("yyyyMMddHHmmss");
                 }
                 if (string.Compare(Field, "EntryID") == 0)
                 {
@@ -221,23 +212,19 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "LastModificationTime") == 0)
                 {
-                    string tmpString = appointment.LastModificationTime.ToString("dd MMM yyyy HH:mm:ss");
-                    return tmpString;
+                    return appointment.LastModificationTime.ToString("dd MMM yyyy HH:mm:ss");
                 }
                 if (string.Compare(Field, "LastModificationTime:Date") == 0)
                 {
-                    string tmpString = appointment.LastModificationTime.ToString("dd MMM yyyy");
-                    return tmpString;
+                    return appointment.LastModificationTime.ToString("dd MMM yyyy");
                 }
                 if (string.Compare(Field, "LastModificationTime:Time") == 0)
                 {
-                    string tmpString = appointment.LastModificationTime.ToString("HH:mm:ss");
-                    return tmpString;
+                    return appointment.LastModificationTime.ToString("HH:mm:ss");
                 }
                 if (string.Compare(Field, "LastModificationTime:Sortable") == 0)
                 {
-                    string tmpString = appointment.LastModificationTime.ToString("yyyyMMddHHmmss");
-                    return tmpString;
+                    return appointment.LastModificationTime.ToString("yyyyMMddHHmmss");
                 }
                 if (string.Compare(Field, "Location") == 0)
                 {
@@ -321,8 +308,7 @@ namespace LORLEVEX.Outlook
                         // separated by ", ". A null name or address leaves that part empty.
                         sb.Append(string.Format("{0} <{1}>", recip.Name, recip.Address));
                     }
-                    string tmpString = sb.ToString();
-                    return tmpString;
+                    return sb.ToString();
                 }
                 if (string.Compare(Field, "Recipients:Count") == 0)
                 {

@@ -91,8 +91,7 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "Attachments:Count") == 0)
                 {
-                    int n = journal.Attachments.Count;
-                    return n.ToString();
+                    return journal.Attachments.Count.ToString();
                 }
                 if (string.Compare(Field, "Attachments:Count:Sortable") == 0)
                 {
@@ -172,8 +171,7 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "Duration") == 0)
                 {
-                    int n = journal.Duration;
-                    return n.ToString();
+                    return journal.Duration.ToString();
                 }
                 if (string.Compare(Field, "Duration:Sortable") == 0)
                 {
@@ -237,8 +235,7 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "OutlookInternalVersion") == 0)
                 {
-                    int n = journal.OutlookInternalVersion;
-                    return n.ToString();
+                    return journal.OutlookInternalVersion.ToString();
                 }
                 if (string.Compare(Field, "OutlookVersion") == 0)
                 {
@@ -261,8 +258,7 @@ namespace LORLEVEX.Outlook
                 }
                 if (string.Compare(Field, "Recipients:Count") == 0)
                 {
-                    int n = journal.Recipients.Count;
-                    return n.ToString();
+                    return journal.Recipients.Count.ToString();
                 }
                 if (string.Compare(Field, "Recipients:Count:Sortable") == 0)
                 {

@@ -48,47 +48,47 @@ namespace LORLEVEX.Outlook
         /// </summary>
         public static bool IsDeleteItemsFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
             Microsoft.Office.Interop.Outlook.MAPIFolder deleteItemsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderDeletedItems);
             return deleteItemsFolder.EntryID == folder.EntryID;
         }
 
         public static bool IsDraftsFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
-            Microsoft.Office.Interop.Outlook.MAPIFolder foldersFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderDrafts);
-            return foldersFolder.EntryID == folder.EntryID;
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.MAPIFolder draftsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderDrafts);
+            return draftsFolder.EntryID == folder.EntryID;
         }
 
         public static bool IsJunkEmailFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
-            Microsoft.Office.Interop.Outlook.MAPIFolder folderNoteItemsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderJunk);
-            return folderNoteItemsFolder.EntryID == folder.EntryID;
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.MAPIFolder junkEmailFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderJunk);
+            return junkEmailFolder.EntryID == folder.EntryID;
         }
 
         public static bool IsOutboxFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
             Microsoft.Office.Interop.Outlook.MAPIFolder outboxItemsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
             return outboxItemsFolder.EntryID == folder.EntryID;
         }
         public static bool IsInboxFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
-            Microsoft.Office.Interop.Outlook.MAPIFolder folderNoteItemsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox);
-            return folderNoteItemsFolder.EntryID == folder.EntryID;
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.MAPIFolder inboxFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox);
+            return inboxFolder.EntryID == folder.EntryID;
         }
 
         public static bool IsSentItemsFolder(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
+            Microsoft.Office.Interop.Outlook.Application app = folder.Application;
+            Microsoft.Office.Interop.Outlook.NameSpace ns = app.GetNamespace("MAPI");
             Microsoft.Office.Interop.Outlook.MAPIFolder sentItemsFolder = ns.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderSentMail);
             return sentItemsFolder.EntryID == folder.EntryID;
         }
@@ -203,7 +203,7 @@ namespace LORLEVEX.Outlook
         {
             try
             {
-                return (Microsoft.Office.Interop.Outlook.MAPIFolder)folders[Name];
+                return folders[Name];
             }
             catch (System.Runtime.InteropServices.COMException)
             {
@@ -222,9 +222,6 @@ namespace LORLEVEX.Outlook
         /// </summary>
         public static int GetItemTypeImageIndex(Microsoft.Office.Interop.Outlook.MAPIFolder folder)
         {
-            Microsoft.Office.Interop.Outlook.Application app = (Microsoft.Office.Interop.Outlook.Application)folder.Application;
-            Microsoft.Office.Interop.Outlook.NameSpace ns = (Microsoft.Office.Interop.Outlook.NameSpace)app.GetNamespace("MAPI");
-
             // Known Folders
             if (LORLEVEX_Outlook_MAPIFolder.IsDeleteItemsFolder(folder))
             {

@@ -31,8 +31,6 @@ namespace LORLEVEX.Outlook
 		/// </summary>
 		public static string GetTaskField(TaskItem task, string Field, LORLEVEX_Outlook_Application app, object obj)
 		{
-			string s;
-
 			// Spaces are stripped so that a friendly name from GetFields, such as "Due Date:
 			// Sortable", matches the key "DueDate:Sortable" below. The comparisons after this are
 			// exact and case-sensitive, so "duedate" is not recognised.
@@ -42,74 +40,62 @@ namespace LORLEVEX.Outlook
 			{
 				if (string.Compare(Field, "ActualWork") == 0)
 				{
-					s = task.ActualWork.ToString();
-					return s;
+					return task.ActualWork.ToString();
 				}
 
 				if (string.Compare(Field, "AutoResolvedWinner") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.AutoResolvedWinner);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.AutoResolvedWinner);
 				}
 
 				if (string.Compare(Field, "BillingInformation") == 0)
 				{
-					s = task.BillingInformation;
-					return s;
+					return task.BillingInformation;
 				}
 
 				if (string.Compare(Field, "Body") == 0)
 				{
-					s = task.Body;
-					return s;
+					return task.Body;
 				}
 
 				if (string.Compare(Field, "CardData") == 0)
 				{
-					s = task.CardData;
-					return s;
+					return task.CardData;
 				}
 
 				if (string.Compare(Field, "Categories") == 0)
 				{
-					s = task.Categories;
-					return s;
+					return task.Categories;
 				}
 
 				if (string.Compare(Field, "Companies") == 0)
 				{
-					s = task.Companies;
-					return s;
+					return task.Companies;
 				}
 
 				if (string.Compare(Field, "Complete") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.Complete);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.Complete);
 				}
 
 				if (string.Compare(Field, "ContactNames") == 0)
 				{
-					s = task.ContactNames;
-					return s;
+					return task.ContactNames;
 				}
 
 				if (string.Compare(Field, "Contacts") == 0)
 				{
-					s = task.Contacts;
-					return s;
+					return task.Contacts;
 				}
 
 				if (string.Compare(Field, "ConversationIndex") == 0)
 				{
-					s = task.ConversationIndex;
-					return s;
+					return task.ConversationIndex;
 				}
 
 				if (string.Compare(Field, "ConversationTopic") == 0)
 				{
-					s = task.ConversationTopic;
-					return s;
+					return task.ConversationTopic;
 				}
 
 				// Each date field has four forms: the plain value, "dd MMM yyyy", "HH:mm:ss", and
@@ -117,196 +103,162 @@ namespace LORLEVEX.Outlook
 				// fixed width, so plain string ordering follows time order.
 				if (string.Compare(Field, "CreationTime") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime);
 				}
 				if (string.Compare(Field, "CreationTime:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "CreationTime:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "CreationTime:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.CreationTime, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "DateCompleted") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted);
 				}
 				if (string.Compare(Field, "DateCompleted:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "DateCompleted:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "DateCompleted:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DateCompleted, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "DelegationState") == 0)
 				{
-					s = task.DelegationState.ToString();
-					return s;
+					return task.DelegationState.ToString();
 				}
 
 				if (string.Compare(Field, "Delegator") == 0)
 				{
-					s = task.Delegator;
-					return s;
+					return task.Delegator;
 				}
 
 				if (string.Compare(Field, "DownloadState") == 0)
 				{
-					s = task.DownloadState.ToString();
-					return s;
+					return task.DownloadState.ToString();
 				}
 
 				if (string.Compare(Field, "DueDate") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate);
 				}
 				if (string.Compare(Field, "DueDate:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "DueDate:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "DueDate:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.DueDate, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "EntryID") == 0)
 				{
-					s = task.EntryID;
-					return s;
+					return task.EntryID;
 				}
 
 				if (string.Compare(Field, "Importance") == 0)
 				{
-					s = task.Importance.ToString();
-					return s;
+					return task.Importance.ToString();
 				}
 
 				if (string.Compare(Field, "InternetCodepage") == 0)
 				{
-					s = task.InternetCodepage.ToString();
-					return s;
+					return task.InternetCodepage.ToString();
 				}
 
 				if (string.Compare(Field, "IsConflict") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.IsConflict);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.IsConflict);
 				}
 
 				if (string.Compare(Field, "IsRecurring") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.IsRecurring);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.IsRecurring);
 				}
 
 				if (string.Compare(Field, "LastModificationTime") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime);
 				}
 				if (string.Compare(Field, "LastModificationTime:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "LastModificationTime:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "LastModificationTime:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.LastModificationTime, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "MarkForDownload") == 0)
 				{
-					s = task.MarkForDownload.ToString();
-					return s;
+					return task.MarkForDownload.ToString();
 				}
 
 				if (string.Compare(Field, "Mileage") == 0)
 				{
-					s = task.Mileage;
-					return s;
+					return task.Mileage;
 				}
 
 				if (string.Compare(Field, "NoAging") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.NoAging);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.NoAging);
 				}
 
 				if (string.Compare(Field, "Ordinal") == 0)
 				{
-					s = task.Ordinal.ToString();
-					return s;
+					return task.Ordinal.ToString();
 				}
 
 				if (string.Compare(Field, "OutlookInternalVersion") == 0)
 				{
-					s = task.OutlookInternalVersion.ToString();
-					return s;
+					return task.OutlookInternalVersion.ToString();
 				}
 
 				if (string.Compare(Field, "OutlookVersion") == 0)
 				{
-					s = task.OutlookVersion;
-					return s;
+					return task.OutlookVersion;
 				}
 
 				if (string.Compare(Field, "Owner") == 0)
 				{
-					s = task.Owner;
-					return s;
+					return task.Owner;
 				}
 
 				if (string.Compare(Field, "Ownership") == 0)
 				{
-					s = task.Ownership.ToString();
-					return s;
+					return task.Ownership.ToString();
 				}
 
 				if (string.Compare(Field, "PercentComplete") == 0)
 				{
-					s = task.PercentComplete.ToString();
-					return s;
+					return task.PercentComplete.ToString();
 				}
 				if (string.Compare(Field, "PercentComplete:Sortable") == 0)
 				{
 					// The value is zero-padded to three digits, so 7 becomes "007" and 100 stays
 					// "100". This keeps text sorting in step with numeric order across the 0 to
 					// 100 range.
-					s = string.Format("{0:000}", task.PercentComplete);
-					return s;
+					return string.Format("{0:000}", task.PercentComplete);
 				}
 
 				if (string.Compare(Field, "Recipients") == 0)
@@ -324,8 +276,7 @@ namespace LORLEVEX.Outlook
 						sb.Append(string.Format("{0} <{1}>", r.Name, r.Address));
 					}
 
-					s = sb.ToString();
-					return s;
+					return sb.ToString();
 				}
 
 				if (string.Compare(Field, "RecipientNames") == 0)
@@ -338,8 +289,7 @@ namespace LORLEVEX.Outlook
 						sb.Append(r.Name);
 					}
 
-					s = sb.ToString();
-					return s;
+					return sb.ToString();
 				}
 
 				if (string.Compare(Field, "RecipientAddresses") == 0)
@@ -352,180 +302,150 @@ namespace LORLEVEX.Outlook
 						sb.Append(r.Address);
 					}
 
-					s = sb.ToString();
-					return s;
+					return sb.ToString();
 				}
 
 				if (string.Compare(Field, "Recipients:Count") == 0)
 				{
 					// The count form reads only the collection size, so it does not touch each
 					// recipient's name or address.
-					s = task.Recipients.Count.ToString();
-					return s;
+					return task.Recipients.Count.ToString();
 				}
 				if (string.Compare(Field, "Recipients:Count:Sortable") == 0)
 				{
 					// The count is padded to six digits, so 12 becomes "000012". Counts above
 					// 999999 come out wider and would no longer sort as text.
-					s = string.Format("{0:000000}", task.Recipients.Count);
-					return s;
+					return string.Format("{0:000000}", task.Recipients.Count);
 				}
 
 				if (string.Compare(Field, "ReminderOverrideDefault") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.ReminderOverrideDefault);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.ReminderOverrideDefault);
 				}
 
 				if (string.Compare(Field, "ReminderPlaySound") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.ReminderPlaySound);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.ReminderPlaySound);
 				}
 
 				if (string.Compare(Field, "ReminderSet") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.ReminderSet);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.ReminderSet);
 				}
 
 				if (string.Compare(Field, "ReminderSoundFile") == 0)
 				{
-					s = task.ReminderSoundFile;
-					return s;
+					return task.ReminderSoundFile;
 				}
 
 				if (string.Compare(Field, "ReminderTime") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime);
 				}
 				if (string.Compare(Field, "ReminderTime:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "ReminderTime:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "ReminderTime:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.ReminderTime, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "ResponseState") == 0)
 				{
-					s = task.ResponseState.ToString();
-					return s;
+					return task.ResponseState.ToString();
 				}
 
 				if (string.Compare(Field, "Role") == 0)
 				{
-					s = task.Role;
-					return s;
+					return task.Role;
 				}
 
 				if (string.Compare(Field, "Saved") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.Saved);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.Saved);
 				}
 
 				if (string.Compare(Field, "SchedulePlusPriority") == 0)
 				{
-					s = task.SchedulePlusPriority;
-					return s;
+					return task.SchedulePlusPriority;
 				}
 
 				if (string.Compare(Field, "Sensitivity") == 0)
 				{
-					s = task.Sensitivity.ToString();
-					return s;
+					return task.Sensitivity.ToString();
 				}
 
 				if (string.Compare(Field, "Size") == 0)
 				{
-					s = task.Size.ToString();
-					return s;
+					return task.Size.ToString();
 				}
 
 				if (string.Compare(Field, "StartDate") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate);
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate);
 				}
 				if (string.Compare(Field, "StartDate:Date") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "dd MMM yyyy");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "dd MMM yyyy");
 				}
 				if (string.Compare(Field, "StartDate:Time") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "HH:mm:ss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "HH:mm:ss");
 				}
 				if (string.Compare(Field, "StartDate:Sortable") == 0)
 				{
-					s = LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "yyyyMMddHHmmss");
-					return s;
+					return LORLEVEX_Outlook_AppointmentItem.ConvertOutlookDate(task.StartDate, "yyyyMMddHHmmss");
 				}
 
 				if (string.Compare(Field, "Status") == 0)
 				{
-					s = task.Status.ToString();
-					return s;
+					return task.Status.ToString();
 				}
 
 				if (string.Compare(Field, "StatusOnCompletionRecipients") == 0)
 				{
-					s = task.StatusOnCompletionRecipients;
-					return s;
+					return task.StatusOnCompletionRecipients;
 				}
 
 				if (string.Compare(Field, "StatusUpdateRecipients") == 0)
 				{
-					s = task.StatusUpdateRecipients;
-					return s;
+					return task.StatusUpdateRecipients;
 				}
 
 				if (string.Compare(Field, "Subject") == 0)
 				{
-					s = task.Subject;
-					return s;
+					return task.Subject;
 				}
 
 				if (string.Compare(Field, "TeamTask") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.TeamTask);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.TeamTask);
 				}
 
 				if (string.Compare(Field, "TotalWork") == 0)
 				{
-					s = task.TotalWork.ToString();
-					return s;
+					return task.TotalWork.ToString();
 				}
 				if (string.Compare(Field, "TotalWork:Sortable") == 0)
 				{
 					// The value is padded to six digits for text sorting, so 480 becomes "000480".
 					// Larger values grow past six characters.
-					s = string.Format("{0:000000}", task.TotalWork);
-					return s;
+					return string.Format("{0:000000}", task.TotalWork);
 				}
 
 				if (string.Compare(Field, "UnRead") == 0)
 				{
-					s = CyreRex.CWString2.BoolToYesNo(task.UnRead);
-					return s;
+					return CyreRex.CWString2.BoolToYesNo(task.UnRead);
 				}
 			}
 			catch (System.Exception)
 			{
-				s = "";
-				return s;
+				return "";
 			}
 
 			// An unrecognised name gives this non-null message rather than null, so the BlankNULLs

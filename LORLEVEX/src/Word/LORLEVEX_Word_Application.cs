@@ -166,8 +166,7 @@ namespace LORLEVEX.Word
 		public LORLEVEX_Word_Document OpenDocument(string Filename)
 		{
 			object Filenameo = Filename;
-			Microsoft.Office.Interop.Word.Document temp = word_application.Documents.Open(ref Filenameo, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-			LORLEVEX_Word_Document result = new LORLEVEX_Word_Document(temp);
+			LORLEVEX_Word_Document result = new LORLEVEX_Word_Document(word_application.Documents.Open(ref Filenameo, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing));
 			Documents.Add(result);
 			return result;
 		}

@@ -51,8 +51,7 @@ namespace LORLEVEX.Word
 			{
 				oEnd = End;
 			}
-			Range temp = word_document.Range(ref oStart, ref oEnd);
-			return new LORLEVEX_Word_Range(temp);
+			return new LORLEVEX_Word_Range(word_document.Range(ref oStart, ref oEnd));
 		}
 
 		public void WriteToEnd(string Text)
