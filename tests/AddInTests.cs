@@ -1,4 +1,4 @@
-// Tests of the add-in (003) on the Outlook stand-in, through the handlers ThisAddIn puts on its menu.
+// Tests of the add-in on the Outlook stand-in, through the handlers ThisAddIn puts on its menu.
 // The add-in's files go to a temporary LocalApplicationData (XDG_DATA_HOME, with MONO_IOMAP=all);
 // the modal dialogs it opens are answered in order by Answer, on the test's own thread.
 using System;
