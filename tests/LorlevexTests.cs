@@ -319,15 +319,15 @@ public class LorlevexTests
     }
 
     [Fact]
-    public void NormeToReadsFileTypesFromRegistryAndMatchesFiles()
+    public void CWFileTypes3ReadsFileTypesFromRegistryAndMatchesFiles()
     {
         using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(".lvxt")) key.SetValue("", "Lorlevex.Test");
         using (RegistryKey key = Registry.ClassesRoot.CreateSubKey("Lorlevex.Test")) key.SetValue("", "Lorlevex test file");
         using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(".lvxe")) key.SetValue("", "Lorlevex.Empty");
-        Assert.Equal("Lorlevex test file", NormeTo.GetFileType("c:\\data\\a.LVXT"));
-        Assert.Equal("lvxe File", NormeTo.GetFileType("a.lvxe"));
-        Assert.Equal("zzq File", NormeTo.GetFileType("a.zzq"));
-        CWFileTypeInformation3 info = NormeTo.GetFileTypes(false).FileTypes.Single(f => f.Extender == "lvxt");
+        Assert.Equal("Lorlevex test file", CWFileTypes3.GetFileType("c:\\data\\a.LVXT"));
+        Assert.Equal("lvxe File", CWFileTypes3.GetFileType("a.lvxe"));
+        Assert.Equal("zzq File", CWFileTypes3.GetFileType("a.zzq"));
+        CWFileTypeInformation3 info = CWFileTypes3.GetFileTypes(false).FileTypes.Single(f => f.Extender == "lvxt");
         Assert.Equal("Lorlevex test file", info.Description);
         Assert.Equal(-1, info.ImageIndex);
         foreach (string key in new[] { ".lvxt", "Lorlevex.Test", ".lvxe" }) Registry.ClassesRoot.DeleteSubKeyTree(key);
@@ -336,10 +336,10 @@ public class LorlevexTests
         File.WriteAllText(a, new string('x', 300) + "end");
         File.WriteAllText(b, new string('x', 300) + "end");
         File.WriteAllText(c, new string('x', 300) + "eNd");
-        Assert.True(NormeTo.FileMatch(a, b));
-        Assert.False(NormeTo.FileMatch(a, c));
+        Assert.True(CWFileTypes3.FileMatch(a, b));
+        Assert.False(CWFileTypes3.FileMatch(a, c));
         File.AppendAllText(c, "!");
-        Assert.False(NormeTo.FileMatch(a, c));
+        Assert.False(CWFileTypes3.FileMatch(a, c));
         foreach (string f in new[] { a, b, c }) File.Delete(f);
     }
 }

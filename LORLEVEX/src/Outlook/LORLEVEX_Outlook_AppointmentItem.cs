@@ -74,7 +74,7 @@ namespace LORLEVEX.Outlook
                     if (appointment.Attachments.Count == 0) { return ""; }
                     // The type comes from the attachment's file name through GetFileType, not from
                     // the attachment's content.
-                    return NormeTo.GetFileType(appointment.Attachments[1].FileName);
+                    return CWFileTypes3.GetFileType(appointment.Attachments[1].FileName);
                 }
                 if (string.Compare(Field, "Attachments:Count") == 0)
                 {

@@ -26,7 +26,7 @@ namespace LORLEVEX.Outlook
 			}
 			if (string.Compare(Field, "FirstAttachmentType") == 0)
 			{
-				return NormeTo.GetFileType(attachment.FileName);
+				return CWFileTypes3.GetFileType(attachment.FileName);
 			}
 			if (string.Compare(Field, "AttachmentIndex") == 0)
 			{

@@ -255,7 +255,7 @@ namespace LORLEVEX.Outlook
 				{
 					if (contact.Attachments == null) { return ""; }
 					if (contact.Attachments.Count == 0) { return ""; }
-					return NormeTo.GetFileType(contact.Attachments[1].FileName); 
+					return CWFileTypes3.GetFileType(contact.Attachments[1].FileName); 
 				}
 				if (String.Compare(Field, "Attachments:Count") == 0) { return contact.Attachments.Count.ToString(); }
 				// Zero-padded to six digits so text sorting follows number order. For example, 42

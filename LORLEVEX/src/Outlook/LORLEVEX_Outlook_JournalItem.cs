@@ -73,7 +73,7 @@ namespace LORLEVEX.Outlook
                     {
                         return "";
                     }
-                    return NormeTo.GetFileType(journal.Attachments[1].FileName);
+                    return CWFileTypes3.GetFileType(journal.Attachments[1].FileName);
                 }
                 // Names are joined with ", "; no attachments give an empty string.
                 if (string.Compare(Field, "AttachmentNames") == 0)

@@ -10,7 +10,7 @@ using Microsoft.Win32;
 
 namespace LORLEVEX
 {
-    public class NormeTo
+    public class CWFileTypes3
     {
         /// <summary>
         /// Binds to the ANSI entry point, so the path is converted to the system code page before
@@ -222,7 +222,7 @@ namespace LORLEVEX
         {
             try
             {
-                String IconExtractString = NormeTo.GetFileIconExtractString(FileTypeString);
+                String IconExtractString = CWFileTypes3.GetFileIconExtractString(FileTypeString);
 
                 if (IconExtractString == "")
                 {
@@ -237,7 +237,7 @@ namespace LORLEVEX
                     }
                 }
 
-                Icon ic = NormeTo.GetFileIconFromExtractString(IconExtractString);
+                Icon ic = CWFileTypes3.GetFileIconFromExtractString(IconExtractString);
 
                 if (ic == null)
                 {
