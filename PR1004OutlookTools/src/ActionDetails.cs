@@ -203,7 +203,7 @@ namespace PR1004___Outlook_Tools
                 {
                     BinaryFormatter serializer = new BinaryFormatter();
 
-                    serializer.Serialize(objectFile, (object)this);
+                    serializer.Serialize(objectFile, this);
                 }
             }
             catch (System.Exception exc)

@@ -337,8 +337,7 @@ namespace PR1004___Outlook_Tools
 			{
 				// A missing column, a null row or a DBNull value all end in the catch or ToString,
 				// so the result is "" for the first two and "" for DBNull.
-				object t = row[fieldName];
-				return t.ToString();
+				return row[fieldName].ToString();
 			} 
 			catch (Exception) 
 			{
@@ -878,9 +877,7 @@ namespace PR1004___Outlook_Tools
 			if (fieldname.Length < 2)
 				return "";
 
-			char [] colon = new char[1];
-			colon[0] = ':';
-			string [] vals = fieldname.Split(colon);
+			string [] vals = fieldname.Split(':');
 
 			// Exactly one colon is required, so a custom format containing ":" (such as a time
 			// format) is rejected.
@@ -951,25 +948,25 @@ namespace PR1004___Outlook_Tools
 			}
 			else
 			{
-				string dec = vals[0].Substring(1);
+				string format = vals[0].Substring(1);
 				if (NumberType == "N")
 				{
 					int myint = CyreRex.CWString.StrToInt(myval);
 					if (Neg)
 						myint = -myint;
-					return myint.ToString(dec);
+					return myint.ToString(format);
 				}
 				else if (NumberType == "C")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
 					if (Neg)
 						mydouble = -mydouble;
-					return mydouble.ToString(dec);
+					return mydouble.ToString(format);
 				}
 				else if (NumberType == "D")
 				{
 					DateTime mydate = CyreRex.CWString.StrToDate(myval);
-					return mydate.ToString(dec);
+					return mydate.ToString(format);
 				}
 			}
 			// An unknown type letter returns the raw value unformatted.
@@ -992,9 +989,7 @@ namespace PR1004___Outlook_Tools
 			if (fieldname.Length < 2)
 				return "";
 
-			char [] colon = new char[1];
-			colon[0] = ':';
-			string [] vals = fieldname.Split(colon);
+			string [] vals = fieldname.Split(':');
 
 			// Without exactly one colon, the whole field is handed to ParseText with the key/value
 			// list instead of producing "#ERROR#".
@@ -1025,18 +1020,18 @@ namespace PR1004___Outlook_Tools
 
 			for (int i = 0; i < arrValues.Count; i ++)
 			{
-				string key = arrValues[i].ToString();
-				int test = key.IndexOf("=");
+				string entry = arrValues[i].ToString();
+				int equalsIndex = entry.IndexOf("=");
 
-				// The key must match exactly and be non-empty. Example: "apples=10" gives test=6,
+				// The key must match exactly and be non-empty. Example: "apples=10" gives equalsIndex=6,
 				// key "apples" and value "10".
-				if (test > 0 && key.Substring(0, test) == vals[1])
+				if (equalsIndex > 0 && entry.Substring(0, equalsIndex) == vals[1])
 				{
 					// An entry such as "apples=" yields an empty value instead of calling
 					// Substring past the end.
-					if (test < key.Length - 1)
+					if (equalsIndex < entry.Length - 1)
 					{
-						myval = key.Substring(test + 1);
+						myval = entry.Substring(equalsIndex + 1);
 					}
 					else
 					{
@@ -1081,32 +1076,32 @@ namespace PR1004___Outlook_Tools
 			}
 			else
 			{
-				string dec = vals[0].Substring(1);
+				string format = vals[0].Substring(1);
 				if (NumberType == "N")
 				{
 					int myint = CyreRex.CWString.StrToInt(myval);
 					if (Neg)
 						myint = -myint;
-					return myint.ToString(dec);
+					return myint.ToString(format);
 				}
 				else if (NumberType == "C")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
 					if (Neg)
 						mydouble = -mydouble;
-					return mydouble.ToString(dec);
+					return mydouble.ToString(format);
 				}
 				else if (NumberType == "F")
 				{
 					double mydouble = CyreRex.CWString.StrToDouble(myval);
 					if (Neg)
 						mydouble = -mydouble;
-					return mydouble.ToString(dec);
+					return mydouble.ToString(format);
 				}
 				else if (NumberType == "D")
 				{
 					DateTime mydate = CyreRex.CWString.StrToDate(myval);
-					return mydate.ToString(dec);
+					return mydate.ToString(format);
 				}
 			}
 			return myval;
@@ -1278,36 +1273,36 @@ namespace PR1004___Outlook_Tools
 			if (fn == "")
 				return "";
 
-			string lf = "";
-			string sep = "";
+			string prefix = "";
+			string digits = "";
 
 			// Digits are scanned from the right until the first non-digit. Example: "LOT0005"
-			// gives lf "LOT" and sep "0005".
+			// gives prefix "LOT" and digits "0005".
 			for (int i = fn.Length - 1;i >= 0;i --)
 			{
 				if (fn[i] >= '0' && fn[i] <= '9')
-					sep = fn.Substring(i, 1) + sep;
+					digits = fn.Substring(i, 1) + digits;
 				else
 				{
-					lf = fn.Substring(0, i+1);
+					prefix = fn.Substring(0, i+1);
 					i = -1;
 				}
 			}
 			// A value with no trailing digits cannot be incremented, so "" is returned.
-			if (sep == "")
+			if (digits == "")
 				return "";
 
-			int dig = sep.Length;
+			int dig = digits.Length;
 			// Example: "0005" becomes 5 and then 6. StrToInt returns 0 on a bad parse, and very
 			// long digit runs can exceed the int range.
-			int num = CyreRex.CWString.StrToInt(sep, 0) + 1;
+			int num = CyreRex.CWString.StrToInt(digits, 0) + 1;
 
 			// Left-padding keeps the original width. "0006" stays four digits, and "999" becomes
 			// "1000".
-			sep = num.ToString().PadLeft(dig, '0');
+			digits = num.ToString().PadLeft(dig, '0');
 
 
-			return lf + sep;
+			return prefix + digits;
 		}
 
 		/// <summary>

@@ -163,7 +163,7 @@ namespace PR1004___Outlook_Tools
                 {
                     // Columns are matched by exact, case-sensitive name; any schema column not
                     // listed below is read and ignored.
-                    String item_name = (String)row.Table.Columns[i].ColumnName;
+                    String item_name = row.Table.Columns[i].ColumnName;
                     // Database nulls arrive as DBNull.Value, not null, so they pass the null
                     // check; the casts below then throw, and the catch leaves that field at its
                     // earlier value.
