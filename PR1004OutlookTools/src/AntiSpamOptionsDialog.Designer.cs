@@ -250,7 +250,7 @@ namespace PR1004___Outlook_Tools
             this.cbEnableRecipientControl.TabIndex = 32;
             this.cbEnableRecipientControl.Text = "Only allow recipients listed below";
             this.cbEnableRecipientControl.UseVisualStyleBackColor = true;
-            this.cbEnableRecipientControl.CheckedChanged += new System.EventHandler(this.cbWarnIfRecipientIncluded_CheckedChanged);
+            this.cbEnableRecipientControl.CheckedChanged += new System.EventHandler(this.cbEnableRecipientControl_CheckedChanged);
             // 
             // tabPage3
             // 
@@ -286,7 +286,7 @@ namespace PR1004___Outlook_Tools
             this.btnRemoveJunkSender.TabIndex = 31;
             this.btnRemoveJunkSender.Text = "Remove";
             this.btnRemoveJunkSender.UseVisualStyleBackColor = true;
-            this.btnRemoveJunkSender.Click += new System.EventHandler(this.btnRemove_Click);
+            this.btnRemoveJunkSender.Click += new System.EventHandler(this.btnRemoveJunkSender_Click);
             // 
             // btnAddJunkSender
             // 
@@ -297,7 +297,7 @@ namespace PR1004___Outlook_Tools
             this.btnAddJunkSender.TabIndex = 30;
             this.btnAddJunkSender.Text = "Add";
             this.btnAddJunkSender.UseVisualStyleBackColor = true;
-            this.btnAddJunkSender.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnAddJunkSender.Click += new System.EventHandler(this.btnAddJunkSender_Click);
             // 
             // tbNewJunkSender
             // 
@@ -305,7 +305,7 @@ namespace PR1004___Outlook_Tools
             this.tbNewJunkSender.Name = "tbNewJunkSender";
             this.tbNewJunkSender.Size = new System.Drawing.Size(385, 20);
             this.tbNewJunkSender.TabIndex = 29;
-            this.tbNewJunkSender.TextChanged += new System.EventHandler(this.tbNewItem_TextChanged);
+            this.tbNewJunkSender.TextChanged += new System.EventHandler(this.tbNewJunkSender_TextChanged);
             // 
             // lbJunkSenders
             // 
@@ -314,7 +314,7 @@ namespace PR1004___Outlook_Tools
             this.lbJunkSenders.Name = "lbJunkSenders";
             this.lbJunkSenders.Size = new System.Drawing.Size(385, 251);
             this.lbJunkSenders.TabIndex = 28;
-            this.lbJunkSenders.SelectedIndexChanged += new System.EventHandler(this.lbIncludedText_SelectedIndexChanged);
+            this.lbJunkSenders.SelectedIndexChanged += new System.EventHandler(this.lbJunkSenders_SelectedIndexChanged);
             // 
             // cbJunkSenderInList
             // 
@@ -325,7 +325,7 @@ namespace PR1004___Outlook_Tools
             this.cbJunkSenderInList.TabIndex = 27;
             this.cbJunkSenderInList.Text = "Junk e-mail if sender address or domain shown below";
             this.cbJunkSenderInList.UseVisualStyleBackColor = true;
-            this.cbJunkSenderInList.CheckedChanged += new System.EventHandler(this.cbWarnIncludedText_CheckedChanged);
+            this.cbJunkSenderInList.CheckedChanged += new System.EventHandler(this.cbJunkSenderInList_CheckedChanged);
             // 
             // tabPage5
             // 
@@ -462,7 +462,7 @@ namespace PR1004___Outlook_Tools
             this.cbEnableAntiSpam.TabIndex = 16;
             this.cbEnableAntiSpam.Text = "Enable Fabrikam Anti-spam";
             this.cbEnableAntiSpam.UseVisualStyleBackColor = true;
-            this.cbEnableAntiSpam.CheckedChanged += new System.EventHandler(this.cbEnableSendWarningOptions_CheckedChanged);
+            this.cbEnableAntiSpam.CheckedChanged += new System.EventHandler(this.cbEnableAntiSpam_CheckedChanged);
             // 
             // button1
             // 

@@ -151,19 +151,19 @@ namespace PR1004___Outlook_Tools
         /// The master checkbox sits on the form outside tabControl1, so disabling the tab control
         /// (and with it every child control) never disables this checkbox itself.
         /// </summary>
-        private void cbEnableSendWarningOptions_CheckedChanged( object sender, EventArgs e )
+        private void cbEnableAntiSpam_CheckedChanged( object sender, EventArgs e )
         {
             tabControl1.Enabled = cbEnableAntiSpam.Checked;
         }
 
-        private void btnAdd_Click( object sender, EventArgs e )
+        private void btnAddJunkSender_Click( object sender, EventArgs e )
         {
             lbJunkSenders.Items.Add( tbNewJunkSender.Text.ToLower() );
             tbNewJunkSender.Text = "";
             btnAddJunkSender.Enabled = false;
         }
 
-        private void btnRemove_Click( object sender, EventArgs e )
+        private void btnRemoveJunkSender_Click( object sender, EventArgs e )
         {
             // SelectedIndex is -1 when nothing is selected, so the guard keeps RemoveAt from
             // getting an out-of-range index.
@@ -178,12 +178,12 @@ namespace PR1004___Outlook_Tools
             btnRemoveJunkSender.Enabled = false;
         }
 
-        private void lbIncludedText_SelectedIndexChanged( object sender, EventArgs e )
+        private void lbJunkSenders_SelectedIndexChanged( object sender, EventArgs e )
         {
             btnRemoveJunkSender.Enabled = lbJunkSenders.SelectedIndex > -1;
         }
 
-        private void tbNewItem_TextChanged( object sender, EventArgs e )
+        private void tbNewJunkSender_TextChanged( object sender, EventArgs e )
         {
             btnAddJunkSender.Enabled = tbNewJunkSender.Text != "";
         }
@@ -222,7 +222,7 @@ namespace PR1004___Outlook_Tools
         /// simply switched on, so it never offers Add on an empty box or Remove with nothing
         /// selected.
         /// </summary>
-        private void cbWarnIncludedText_CheckedChanged( object sender, EventArgs e )
+        private void cbJunkSenderInList_CheckedChanged( object sender, EventArgs e )
         {
             if ( cbJunkSenderInList.Checked )
             {
@@ -244,7 +244,7 @@ namespace PR1004___Outlook_Tools
         /// Same pattern as the junk sender list. Buttons are restored from the current text and
         /// selection.
         /// </summary>
-        private void cbWarnIfRecipientIncluded_CheckedChanged( object sender, EventArgs e )
+        private void cbEnableRecipientControl_CheckedChanged( object sender, EventArgs e )
         {
             if ( cbEnableRecipientControl.Checked )
             {
