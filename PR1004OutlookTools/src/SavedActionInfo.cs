@@ -19,12 +19,12 @@ namespace PR1004___Outlook_Tools
             // ActionFileName is still set.
             try
             {
-                ActionDetails Actions = ActionDetails.Load(FileName);
-                this.ActionName = Actions.Name;
+                ActionDetails action = ActionDetails.Load(FileName);
+                this.ActionName = action.Name;
                 // Without StoreObject only the name is kept and Details stays null.
                 if (StoreObject)
                 {
-                    this.Details = Actions;
+                    this.Details = action;
                 }
             }
             catch (Exception ex) { }

@@ -366,26 +366,26 @@ namespace PR1004___Outlook_Tools
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            SaveFileDialog ofd = new SaveFileDialog();
-            ofd.Title = "Select file to save information to";
-            ofd.Filter = SaveFilter;
-            ofd.FilterIndex = 0;
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Title = "Select file to save information to";
+            sfd.Filter = SaveFilter;
+            sfd.FilterIndex = 0;
             if (tbFileName.Text != "")
             {
-                try { ofd.FileName = tbFileName.Text; }
+                try { sfd.FileName = tbFileName.Text; }
                 catch (Exception) { }
             }
             else
             {
-                ofd.FileName = DefaultFileName;
+                sfd.FileName = DefaultFileName;
             }
 
-            if (ofd.ShowDialog() == DialogResult.OK)
+            if (sfd.ShowDialog() == DialogResult.OK)
             {
-                tbFileName.Text = ofd.FileName;
+                tbFileName.Text = sfd.FileName;
                 btnNext.Enabled = true;
             }
-            ofd.Dispose();
+            sfd.Dispose();
         }
 
         private void tbFileName_TextChanged(object sender, EventArgs e)
