@@ -112,10 +112,10 @@ namespace PR1004___Outlook_Tools
 					ReOpenCount --;
 					// Opening resets the count to 1 and closing resets it to 0, so the depth is
 					// saved here and restored after the reconnect.
-					int x = InstanceCount;
+					int savedInstanceCount = InstanceCount;
 					CloseConnection();
 					OpenConnection(SavedFileName);
-					InstanceCount = x;
+					InstanceCount = savedInstanceCount;
 					return true;
 				}
 				else
@@ -592,9 +592,9 @@ namespace PR1004___Outlook_Tools
 			// CheckReopen does
 			if (theConn.State == ConnectionState.Closed)
 			{
-				int x = InstanceCount;
+				int savedInstanceCount = InstanceCount;
 				OpenConnection(this.SavedFileName);
-				InstanceCount = Math.Max(x, InstanceCount);
+				InstanceCount = Math.Max(savedInstanceCount, InstanceCount);
 			}
 			
 			try 
